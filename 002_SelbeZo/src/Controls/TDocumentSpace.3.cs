@@ -1,0 +1,622 @@
+using SelbeZo.Controls;
+using SelbeZo.Tools;
+using JX650Solutions;
+using JXDrawControl;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using OutDeviceCOM;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Globalization;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+using System.Text;
+using System.Windows.Forms;
+
+namespace SelbeZo.Controls
+{
+    public partial class TDocumentSpace : UserControl
+    {
+        public void DownloadFile(object sender, EventArgs e)
+        {
+            if (this.currentDocument != null)
+            {
+                frmTextA frmTextA1 = new frmTextA();
+                Globel.ReadCom = false;
+                frmTextA1.filepath = this.filepath;
+                frmTextA1.ShowDialog();
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e)
+        {
+            if (m_taskList.dgvPictureList.RowCount <= 0)
+            {
+                MessageBox.Show("没有可预览的图片，请在图片设置中添加图片后进行预览");
+                return;
+            }
+            if (this.tempeditor.Document.Items.SelectionCount == 1)
+            {
+                // Rebuilds the global number-to-file map so the preview sees the current picture
+                // list.
+                GlobelImgList();
+                SelbeZo.Objects.DrawRectangle drawRectangle = (SelbeZo.Objects.DrawRectangle)this.tempeditor.Document.Items.GetSelectedObject(0);
+                this.FPrivew = new frm_Privew1();
+                this.FPrivew.FDocSpace = this;
+                SelbeZo.Objects.DrawObject drawObject;
+                // The preview receives a clone, so edits made in the preview dialog do not change
+                // the selected object.
+                drawObject = (SelbeZo.Objects.DrawObject)drawRectangle.Clone();
+                this.FPrivew.Fobj = (SelbeZo.Objects.DrawRectangle)drawObject;
+                this.FPrivew.ShowDialog();
+                // Resets oldRow to -1 after the preview closes so that the next row selection is
+                // treated as new.
+                this.oldRow = -1;
+                this.FPrivew.Dispose();
+            }
+        }
+
+        private void GlobelImgList()
+        {
+            Globel.PrjFilePath = this.filepath;
+            Globel.Refimglist.Clear();
+            for (int i = 0; i < m_taskList.dgvPictureList.Rows.Count; i++)
+            {
+                string text = m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString();
+                ushort num = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                // Duplicate screen numbers keep the first file name. Convert.ToUInt16 throws if a
+                // cell is not a number between 0 and 65535.
+                if (!Globel.Refimglist.ContainsKey(num))
+                {
+                    Globel.Refimglist.Add(num, text);
+                }
+            }
+        }
+
+        private void toolStripButton36_Click_1(object sender, EventArgs e)
+        {
+            bool flag = this.tempeditor == null;
+            if (!flag)
+            {
+                this.tempeditor.ActiveTool = new ToolPointer();
+            }
+        }
+
+        public void toolStripButton39_Click(object sender, EventArgs e)
+        {
+            bool flag = this.currentDocument != null;
+            if (flag)
+            {
+                // show messagebox and return dialog result
+                var result = MessageBox.Show("将工程保存到一个新目录下，保存方式分为正常保存和偏转90度保存\r\n \r\n 1、选择“是”，将工程按现有方式保存到新目录下\r\n 2、选择“否”，将工程下的图片按90度偏转后保存到新目录下\r\n\r\n  另存过程花费时间比较长，请耐心等待...", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                // "No" selects the rotated save and "Yes" selects the normal save. RotateImg is
+                // set before the Cancel check, so Cancel still resets it to false.
+                if (result == DialogResult.No)
+                    RotateImg = true;
+                else
+                    RotateImg = false;
+                if (result == DialogResult.Cancel)
+                    return;
+                // excute copy act
+                this.SaveDocumentAs();
+
+            }
+        }
+
+        private bool RotateImg
+        {
+            get => this.kt;
+            set => this.kt = value;
+        }
+
+        private void picConv(string NewF, string fileName, string Savepath)
+        {
+            Bitmap img;
+            if (RotateImg)
+            {
+                // When rotating, the canvas swaps width and height so that the image rotated by
+                // 270 degrees fits exactly.
+                img = new Bitmap(this.currentDocument.Height, this.currentDocument.Width, PixelFormat.Format24bppRgb);
+            }
+            else
+            {
+                img = new Bitmap(this.currentDocument.Width, this.currentDocument.Height, PixelFormat.Format24bppRgb);
+            }
+            // The source is resized to the screen size before rotating, so the rotated image
+            // always fills the swapped canvas. The image loaded by Image.FromFile is not disposed
+            // here, so the source file stays open until it is collected.
+            Bitmap bitmap = new Bitmap(this.KiResizeImage(Image.FromFile(this.filepath + "\\DD_SET\\" + fileName), this.currentDocument.Width, this.currentDocument.Height));
+            if (RotateImg)
+            {
+                bitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
+            }
+            // The output is always written as a .bmp with the same base name, whatever the source
+            // extension. The NewF parameter is not used.
+            fileName = System.IO.Path.ChangeExtension(fileName, ".bmp");
+            Graphics gp = Graphics.FromImage(img);
+            gp.DrawImage(bitmap, new Point(0, 0));
+            img.Save(Savepath + "\\" + fileName, ImageFormat.Bmp);
+            bitmap.Dispose();
+            img.Dispose();
+            return;
+        }
+
+        private bool SaveDocumentAs()
+        {
+            int i = 0;
+            SelbeZo.Core.Document doc;
+            short num;
+            // Every screen must pass ValidCheck before anything is copied. The first failing
+            // screen aborts the save, and the files already in the target are left untouched.
+            while (i < m_taskList.dgvPictureList.Rows.Count)
+            {
+                doc = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
+                num = Convert.ToInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                bool flag = !this.ValidCheck(doc, num);
+                if (flag)
+                {
+                    return false;
+                }
+                i++;
+            }
+            bool flag2 = this.CheckAllAddress();
+            bool result;
+            if (flag2)
+            {
+                result = false;
+            }
+            else
+            {
+                string directoryName = Path.GetDirectoryName(this.documentFileName);
+                string fileName = Path.GetFileName(this.documentFileName);
+                string path = directoryName + "\\DD_SET";
+                /*对话框：*/
+                FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
+                folderBrowserDialog.ShowNewFolderButton = true;
+                folderBrowserDialog.Description = "Please select project path";
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+                {
+                    string selectedPath = folderBrowserDialog.SelectedPath;
+                    string path3 = selectedPath + "\\DD_SET";
+                    string path4 = selectedPath + "\\TFT";
+                    bool flag3 = !Directory.Exists(path3);
+                    if (flag3)
+                    {
+                        Directory.CreateDirectory(path3);
+                    }
+                    bool flag4 = !Directory.Exists(path4);
+                    if (flag4)
+                    {
+                        Directory.CreateDirectory(path4);
+                    }
+                    DirectoryInfo directoryInfo = new DirectoryInfo(path);
+
+                    //select data
+                    bool exists = directoryInfo.Exists;
+                    if (exists)
+                    {
+                        i = 0;
+                        while (i < m_taskList.dgvPictureList.RowCount)
+                        {
+                            string text = m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString();
+                            bool flag5 = File.Exists(path + "\\" + text);
+                            if (flag5)
+                            {
+                                // Only rows whose image file exists in the source DD_SET are
+                                // converted; missing images are skipped without any message.
+                                this.picConv(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString() + "_", m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString(), path3);
+                            }
+                            // This runs once for each row rather than once after the loop, and the
+                            // same project file path is written every time.
+                            this.SaveConfigtft(selectedPath + "\\" + fileName, false);
+                            i++;
+                        }
+                    }
+                    this.BuildInputBinFile(path3);
+                    this.BuildShowBinFile(path3);
+                    GetFilelist getFilelist = new GetFilelist();
+                    List<string> list = getFilelist.FileList(this.filepath + "//DD_SET//", "ico");
+                    i = 0;
+                    while (i < list.Count)
+                    {
+                        // Only icon files whose numeric name is 23 or more are copied. The same
+                        // rule applies to the hzk files below.
+                        bool flag6 = this.Get_DigitName(list[i].ToString()) >= 23;
+                        if (flag6)
+                        {
+                            // Overwrites existing files, so saving twice into the same folder
+                            // replaces what was there earlier.
+                            File.Copy(path + "\\" + list[i].ToString(), path3 + "\\" + list[i].ToString(), true);
+                        }
+                        i++;
+                    }
+                    getFilelist = new GetFilelist();
+                    list = getFilelist.FileList(this.filepath + "//DD_SET//", "hzk");
+                    i = 0;
+                    while (i < list.Count)
+                    {
+                        bool flag7 = this.Get_DigitName(list[i].ToString()) >= 23;
+                        if (flag7)
+                        {
+                            File.Copy(path + "\\" + list[i].ToString(), path3 + "\\" + list[i].ToString(), true);
+                        }
+                        i++;
+                    }
+                    string path5 = path + "\\CONFIG.txt";
+                    bool flag8 = File.Exists(path5);
+                    if (flag8)
+                    {
+                        File.Copy(path5, path3 + "\\CONFIG.txt", true);
+                    }
+                    bool flag9 = File.Exists(this.documentFileName);
+                    if (flag9)
+                    {
+                        File.Copy(this.documentFileName, selectedPath + "\\" + Path.GetFileName(this.documentFileName), true);
+                    }
+                    MessageBox.Show("保存成功!");
+                }
+                // Returns false even after a successful save or a cancelled folder dialog, so
+                // callers cannot use the result to tell success from failure.
+                result = false;
+            }
+            return result;
+        }
+
+
+        public static Color tbColor
+        {
+            get => TDocumentSpace.ku;
+            set => TDocumentSpace.ku = value;
+        }
+
+        public void tbColor_Validating(object sender, CancelEventArgs e)
+        {
+            int num = 0;
+            // Text that fails to parse as hex leaves both InShowColor and tbColor unchanged. The
+            // event is never cancelled here, so focus can still leave the box.
+            bool flag = int.TryParse(((TextBox)sender).Text, NumberStyles.HexNumber, null, out num);
+            
+            if (flag)
+            {
+                // Expands a 16-bit RGB565 colour to 24-bit RGB: bits 15-11 give red, 10-5 give
+                // green, 4-0 give blue. Each channel is shifted to the top of a byte, and its low
+                // bits are then filled from its top bit.
+                byte b =(byte)(num >> 8);
+                // If the channel's top bit is 0 the low three bits are cleared, otherwise they are
+                // set to 1. So 0 maps to 0 and full red 0xF800 maps to 0xFF instead of 0xF8, and
+                // white stays white.
+                bool flag2 = (int)(b & 128) == 0;
+                if (flag2)
+                {
+                    b &= 248;
+                }
+                else
+                {
+                    b |= 7;
+                }
+                // Shifting left 5 then right 8 moves the 6 green bits (10-5) into the top of the
+                // byte. For 0x07E0, (0x07E0 << 5) >> 8 = 0xFC, and the fill below turns that into
+                // 0xFF.
+                byte b2 = ((byte)(num << 5 >>8));
+                bool flag3 = (int)(b2 & 128) == 0;
+                if (flag3)
+                {
+                    // Green has six bits, so only the low two bits are filled, unlike red and blue
+                    // which fill three.
+                    b2 &= 252;
+                }
+                else
+                {
+                    b2 |= 3;
+                }
+                // The cast keeps only the low byte, so blue bits 4-0 land in bits 7-3 and anything
+                // above bit 4 is dropped.
+                byte b3 = (byte)(num << 3);
+                bool flag4 = (int)(b3 & 128) == 0;
+                if (flag4)
+                {
+                    b3 &= 248;
+                }
+                else
+                {
+                    b3 |= 7;
+                }
+                // Packs the channels as 0xRRGGBB. The mask drops any bits above 24, and the next
+                // line forces full alpha. Example: 0xFFFF gives 0xFFFFFF and 0x001F gives
+                // 0x0000FF.
+                this.InShowColor = ((int)b << 16) + ((int)b2 << 8) + (int)b3 & 16777215;
+                TDocumentSpace.tbColor = Color.FromArgb(255, Color.FromArgb(this.InShowColor));
+            }
+        }
+
+        /// <summary>
+        /// Stops at the first screen with a conflict and reports it. A true result aborts
+        /// SaveDocumentAs before any folder is chosen or any file is written.
+        /// </summary>
+        public bool CheckAllAddress()
+        {
+            int i = 0;
+            SelbeZo.Core.Document document;
+            ushort id;
+            string empty;
+            while (i < m_taskList.dgvPictureList.Rows.Count)
+            {
+                document = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
+                id = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                bool flag = this.CheckDocumentadress(document, out empty);
+                if (flag)
+                {
+                    MessageBox.Show("画面" + id.ToString() + "与" + empty + "画面的描述指针冲突!", "生成失败", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return true;
+                }
+                i++;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Scans every screen in the picture list and returns the screen numbers that hold a
+        /// display object of another type whose range covers the pointer us.
+        /// </summary>
+        private List<ushort> CheckDocumentAdress(ushort us, SelbeZo.ConfigShow.ShowBase sb)
+        {
+            List<ushort> list = new List<ushort>(10);
+            int i = 0;
+            SelbeZo.Core.Document document;
+            ushort num = 0;
+            while (i < m_taskList.dgvPictureList.Rows.Count)
+            {
+                document = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
+                num = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                foreach (SelbeZo.Objects.DrawObject drawObject in document.Items)
+                {
+                    // Only objects whose f13Type is 100 or more carry a ShowBase config with a
+                    // description pointer. Every item is cast to DrawRectangle, so any other kind
+                    // of item in the document throws here.
+                    bool flag = ((SelbeZo.Objects.DrawRectangle)drawObject).f13Type >= 100;
+                    if (flag)
+                    {
+                        // Objects with the same config type as the one being checked are skipped.
+                        // This also skips the object itself, so it is never reported against its
+                        // own pointer.
+                        bool flag2 = ((SelbeZo.Objects.DrawRectangle)drawObject).configObject.GetType() != sb.GetType();
+                        if (flag2)
+                        {
+                            bool flag4 = ((SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject).CheckRange(us);
+                            if (flag4)
+                            {
+                                // A page number is added once for each conflicting object, so it
+                                // can appear more than once. CheckDocumentadress removes the
+                                // duplicates.
+                                list.Add(num);
+                            }
+                        }
+                    }
+                }
+                i++;
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Returns true when any display object on doc conflicts with a screen. msg lists up to
+        /// three conflicting screen numbers joined by commas; with more than three it gives only
+        /// the count.
+        /// </summary>
+        private bool CheckDocumentadress(SelbeZo.Core.Document doc, out string msg)
+        {
+            StringBuilder stringBuilder = new StringBuilder(2000);
+            List<ushort> list = new List<ushort>(1000);
+            foreach (SelbeZo.Objects.DrawObject drawObject in doc.Items)
+            {
+                bool flag = ((SelbeZo.Objects.DrawRectangle)drawObject).f13Type >= 100;
+                if (flag)
+                {
+                    List<ushort> list2 = this.CheckDocumentAdress(((SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject).Desc_Point, (SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject);
+                    bool flag2 = list2.Count > 0;
+                    if (flag2)
+                    {
+                        foreach (ushort item in list2)
+                        {
+                            bool flag3 = !list.Contains(item);
+                            if (flag3)
+                            {
+                                list.Add(item);
+                            }
+                        }
+                    }
+                }
+            }
+            bool flag4 = list.Count > 0;
+            if (flag4)
+            {
+                bool flag5 = list.Count > 3;
+                if (flag5)
+                {
+                    stringBuilder.Append(list.Count.ToString() + "个");
+                }
+                else
+                {
+                    foreach (ushort item2 in list)
+                    {
+                        stringBuilder.Append(item2.ToString() + ",");
+                    }
+                    // Removes the trailing comma. This only runs when the list is non-empty, so
+                    // Length is at least 2 here.
+                    stringBuilder.Remove(stringBuilder.Length - 1, 1);
+                }
+            }
+            msg = stringBuilder.ToString();
+            return list.Count > 0;
+        }
+
+        public void toolStripButton40_Click(object sender, EventArgs e)
+        {
+            bool flag = this.m_taskList.dgvPictureList.RowCount <= 0 || this.tempeditor.Document == null;
+            if (!flag)
+            {
+                // Refreshes the page parameter list from GetVPlist before the dialog opens, so the
+                // dialog shows the current values.
+                this.tempeditor.Document.PageParamList = this.GetVPlist();
+                this.FPageSet = new PageSet();
+                this.FPageSet.SPparam = false;
+                this.FPageSet.FDocument = this.tempeditor.Document;
+                this.FPageSet.CurrDocument = this.currentDocument;
+                this.FPageSet.FDocSpace = this;
+                this.FPageSet.ShowDialog();
+                this.FPageSet.Dispose();
+            }
+        }
+
+        public void toolStripButton42_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // Any failure to open the help file, such as a missing path, is ignored without a
+                // message.
+                Process.Start(this.Helppath);
+            }
+            catch
+            {
+            }
+        }
+
+        public void ShowTextClick(object sender)
+        {
+            Globel.ShowText = ((CheckBox)sender).Checked;
+            m_Design.Refresh();
+        }
+
+        public void toolStripButton45_Click(object sender, EventArgs e)
+        {
+            ((ToolStripButton)sender).Checked = !((ToolStripButton)sender).Checked;
+            Globel.ShowText = ((ToolStripButton)sender).Checked;
+            this.m_Design.Refresh();
+        }
+
+        private void textBox3_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Allows hex digits, space, backspace and '.'; every other key is discarded before it
+            // reaches the box.
+            bool flag = (e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar >= 'A' && e.KeyChar <= 'F') || (e.KeyChar >= 'a' && e.KeyChar <= 'f') || e.KeyChar == ' ' || e.KeyChar == '\b' || e.KeyChar == '.';
+            if (flag)
+            {
+                e.Handled = false;
+            }
+            else
+            {
+                e.Handled = true;
+            }
+        }
+
+        private void checkBox1_CheckedChanged_1(object sender, EventArgs e)
+        {
+            bool flag = this.currRectangle != null;
+            if (flag)
+            {
+                ((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).Keying = this.checkBox1.Checked;
+                // Voice (checkBox2) and key code exclude each other. While voice is on, ticking
+                // the key box is undone and its binding is removed.
+                bool flag2 = !this.checkBox2.Checked;
+                if (flag2)
+                {
+                    bool @checked = this.checkBox1.Checked;
+                    if (@checked)
+                    {
+                        this.numericUpDown3.Visible = true;
+                        this.numericUpDown3.Value = (decimal)((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).KeyCode;
+                        // The binding is added only once. A second binding on Value would throw,
+                        // and the binding stays attached to the first config object.
+                        bool flag3 = this.numericUpDown3.DataBindings.Count <= 0;
+                        if (flag3)
+                        {
+                            this.numericUpDown3.DataBindings.Add("Value", this.currRectangle.ConfigObject, "KeyCode", true, DataSourceUpdateMode.OnPropertyChanged);
+                        }
+                    }
+                    else
+                    {
+                        this.numericUpDown3.Visible = false;
+                        this.numericUpDown3.DataBindings.Clear();
+                    }
+                }
+                else
+                {
+                    this.numericUpDown3.DataBindings.Clear();
+                    this.checkBox1.Checked = false;
+                    this.numericUpDown3.Visible = false;
+                }
+            }
+        }
+
+        private void label2_MouseMove(object sender, MouseEventArgs e)
+        {
+            UtilityHint.SetCueText(this.numericUpDown3, "自定义提示");
+        }
+
+        private void checkBox2_CheckedChanged_1(object sender, EventArgs e)
+        {
+            bool flag = this.currRectangle != null;
+            if (flag)
+            {
+                ((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).IVRing = this.checkBox2.Checked;
+                bool @checked = this.checkBox2.Checked;
+                if (@checked)
+                {
+                    // Turning voice on clears the key option, which through checkBox1's handler
+                    // also clears Keying and hides its field.
+                    this.checkBox1.Checked = false;
+                    this.numericUpDown4.Value = (decimal)((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).IVRCode;
+                    this.numericUpDown9.Value = (decimal)((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).IVRLen;
+                    bool flag2 = this.numericUpDown4.DataBindings.Count <= 0;
+                    if (flag2)
+                    {
+                        this.numericUpDown4.DataBindings.Add("Value", this.currRectangle.ConfigObject, "IVRCode", true, DataSourceUpdateMode.OnPropertyChanged);
+                    }
+                    bool flag3 = this.numericUpDown9.DataBindings.Count <= 0;
+                    if (flag3)
+                    {
+                        this.numericUpDown9.DataBindings.Add("Value", this.currRectangle.ConfigObject, "IVRLen", true, DataSourceUpdateMode.OnPropertyChanged);
+                    }
+                }
+                else
+                {
+                    // The bindings are cleared before zeroing the fields so that the zeros are not
+                    // written back into the config object.
+                    this.numericUpDown4.DataBindings.Clear();
+                    this.numericUpDown9.DataBindings.Clear();
+                    this.numericUpDown4.Value = 0;
+                    this.numericUpDown9.Value = 0;
+                }
+            }
+        }
+        [StructLayout(LayoutKind.Sequential)]
+        public struct COPYDATASTRUCT
+        {
+            public IntPtr dwData;
+            public int cbData;
+            public IntPtr lpData;
+        }
+        private delegate void AbortTreah();
+
+        public delegate void ChangeStatuslabDel(string path);
+
+        private delegate void DeleDisText(Label Lab, string value);
+
+        private delegate void DisRecText(TextBox TextB, string value);
+
+        private delegate void ShowDelegate();
+
+        public delegate void WillExecuteHandle();
+
+        private delegate void WriteRTBText(TextBox TextB, string value);
+
+        private delegate void changepg(ProgressBar pgB, int value, int ctype);
+    }
+}
