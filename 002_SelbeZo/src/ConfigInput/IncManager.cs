@@ -1,5 +1,4 @@
 using System;
-using SelbeZo.LayOut;
 using System.Globalization;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.Serialization;
-using SelbeZo.ConfigCheckLayer;
 using SelbeZo.ConfigInput;
-using SelbeZo.ConfigWarnningLayer;
 
 namespace SelbeZo.ConfigInput
 {

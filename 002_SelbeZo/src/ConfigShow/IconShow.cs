@@ -5,7 +5,6 @@ using SelbeZo.ConfigInput;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using SelbeZo.FormEditor;
 using System.Globalization;
 
 namespace SelbeZo.ConfigShow

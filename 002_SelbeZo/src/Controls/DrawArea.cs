@@ -9,10 +9,7 @@ using SelbeZo.ConfigShow;
 using SelbeZo.Core;
 using SelbeZo.Objects;
 using SelbeZo.Tools;
-using JX_Function;
 using System.Diagnostics;
-using SelbeZo.Enum;
-using Jxassis.Model;
 using System.IO;
 
 namespace SelbeZo.Controls

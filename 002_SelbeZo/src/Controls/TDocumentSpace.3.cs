@@ -1,10 +1,7 @@
 using SelbeZo.Controls;
 using SelbeZo.Tools;
-using JX650Solutions;
-using JXDrawControl;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using OutDeviceCOM;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

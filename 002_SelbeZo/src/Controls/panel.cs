@@ -6,9 +6,6 @@ using SelbeZo.ConfigShow;
 using SelbeZo.Core;
 using SelbeZo.Objects;
 using SelbeZo.Tools;
-using JX_Function;
-using SelbeZo.Enum;
-using Jxassis.Model;
 
 namespace SelbeZo.Controls
 {

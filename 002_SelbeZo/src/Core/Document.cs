@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml;
-using SelbeZo.Interfaces;
 using SelbeZo.Objects;
 using SelbeZo.Data;
 

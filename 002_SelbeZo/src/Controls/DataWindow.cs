@@ -1,0 +1,6 @@
+namespace SelbeZo.Controls
+{
+    public class DataWindow
+    {
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Forms;
+using SelbeZo.Core;
+using SelbeZo.Tools;
+
+namespace SelbeZo.Controls
+{
+    /// <summary>
+    /// 画布容器：标尺和画布 drawArea1
+    /// </summary>
+    public class DocumentArea : UserControl
+    {
+        public DrawArea drawArea1 = new DrawArea();
+
+        public Document Document
+        {
+            get { return drawArea1.Document; }
+            set { drawArea1.Document = value; }
+        }
+
+        public Tool ActiveTool
+        {
+            get { return drawArea1.ActiveTool; }
+            set { drawArea1.ActiveTool = value; }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace SelbeZo.Printing
+{
+    /// <summary>
+    /// 纸上的一个单元格
+    /// </summary>
+    public class Cell
+    {
+        public int Column;
+        public int Row;
+        public bool Selected { get; set; }
+    }
+}
