@@ -58,12 +58,14 @@ namespace SelbeZo.Controls
             progressBar1.Maximum = (int)Math.Max(total, 1);
             progressBar1.Value = 0;
 
-            using (SerialPort port = new SerialPort(cmbPort.Text, int.Parse(cmbBaud.Text)))
+            using (SerialPort port = new SerialPort())
             {
                 port.ReadTimeout = TimeOut;
                 port.WriteTimeout = TimeOut;
                 try
                 {
+                    port.PortName = cmbPort.Text;
+                    port.BaudRate = int.Parse(cmbBaud.Text);
                     port.Open();
                 }
                 catch (Exception ex)
