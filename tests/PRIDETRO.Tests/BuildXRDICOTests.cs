@@ -183,8 +183,8 @@ namespace PRIDETRO.Tests
             Assert.Equal(Color.FromArgb(0xF8, 0, 0).ToArgb(), shown.GetPixel(1, 0).ToArgb());
             Assert.Equal(Color.FromArgb(0, 0, 0xF8).ToArgb(), shown.GetPixel(0, 1).ToArgb());
             Assert.Equal(Color.FromArgb(0xF8, 0xFC, 0xF8).ToArgb(), shown.GetPixel(1, 1).ToArgb());
-            frm.fsICO.Close();
             frm.Close();
+            frm.fsICO.Close();
         }
 
         [Theory]

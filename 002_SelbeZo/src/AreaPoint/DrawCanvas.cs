@@ -347,7 +347,7 @@ namespace SelbeZo.AreaPoint
                     picPath = value;
                     if (!String.IsNullOrEmpty(value))
                     {
-                        pic = new Bitmap(value);
+                        pic = new Bitmap(value.Replace('\\', System.IO.Path.DirectorySeparatorChar)); // GDI+ 不认 "\" 分隔的路径（Mono）
                     }
                     else
                     {

@@ -94,7 +94,7 @@ namespace SelbeZo.AreaPoint
                     break;
                 }
             }
-            return "";
+            return ss;
         }
 
         int backSel = 0;

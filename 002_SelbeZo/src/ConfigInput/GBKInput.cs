@@ -1001,6 +1001,7 @@ namespace SelbeZo.ConfigInput
 			GBK.Scan_Return_Mode = this.Scan_Return_Mode;
 			GBK.Keying = Keying;
 			GBK.KeyCode = KeyCode;
+			GBK.FEorFD = this.FEorFD;
 			return GBK;
 		}
 		/// <summary>
@@ -1048,6 +1049,7 @@ namespace SelbeZo.ConfigInput
 			GBK.VarStrPoint = VarAdder;
 			GBK.Keying = Keying;
 			GBK.KeyCode = KeyCode;
+			GBK.FEorFD = this.FEorFD;
 			return GBK;
 		}
 	}

@@ -349,8 +349,8 @@ namespace SelbeZo.ConfigInput
         #region 复制部分
 
         /// <summary>
-        /// Copies the settings field by field. FEorFD, Tp_Code and FTDesc come from the new
-        /// object's constructor rather than from this instance.
+        /// Copies the settings field by field, FEorFD (and so Tp_Code) included. FTDesc comes from
+        /// the new object's constructor.
         /// </summary>
         public override InputBase Clone()
         {
@@ -377,6 +377,7 @@ namespace SelbeZo.ConfigInput
             incManager.IVRing = IVRing;
             incManager.IVRCode = IVRCode;
             incManager.IVRLen = IVRLen;
+            incManager.FEorFD = this.FEorFD;
             return incManager;
         }
         public override InputBase Clone(String VarAdder)
@@ -406,6 +407,7 @@ namespace SelbeZo.ConfigInput
             incManager.IVRing = IVRing;
             incManager.IVRCode = IVRCode;
             incManager.IVRLen = IVRLen;
+            incManager.FEorFD = this.FEorFD;
             return incManager;
         }
         #endregion

@@ -305,9 +305,8 @@ namespace SelbeZo.ConfigInput
             ret.AreaEnd = AreaEnd;
             ret.AreaStart = AreaStart;
             ret.Key_Code = this.Key_Code;
-            // BaseTouch is copied before anything that depends on the record length. The
-            // constructor default FEorFD is not replaced, so Tp_Code is always 0xFE05 in the
-            // clone, and Tp_Code is not copied.
+            // BaseTouch is copied before anything that depends on the record length. FEorFD is
+            // copied last, which also sets Tp_Code.
             ret.BaseTouch = this.BaseTouch;
             ret.Pic_Id = this.Pic_Id;
             ret.Pic_Next = this.Pic_Next;
@@ -322,6 +321,7 @@ namespace SelbeZo.ConfigInput
             ret.IVRing = this.IVRing;
             ret.IVRCode = this.IVRCode;
             ret.IVRLen = this.IVRLen;
+            ret.FEorFD = this.FEorFD;
             return ret;
         }
         public override InputBase Clone(string VarAdder)
@@ -348,6 +348,7 @@ namespace SelbeZo.ConfigInput
             ret.IVRing = this.IVRing;
             ret.IVRCode = this.IVRCode;
             ret.IVRLen = this.IVRLen;
+            ret.FEorFD = this.FEorFD;
             return ret;
         }
         #endregion

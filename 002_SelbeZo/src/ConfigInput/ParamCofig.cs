@@ -266,6 +266,7 @@ namespace SelbeZo.ConfigInput
             pc.KeyCode = KeyCode;
             pc.IVRing = IVRing; pc.IVRCode = IVRCode;
             pc.IVRLen = IVRLen;
+            pc.FEorFD = this.FEorFD;
             return pc;
         }
         public override InputBase Clone(string VarAdder)
@@ -289,6 +290,7 @@ namespace SelbeZo.ConfigInput
             pc.KeyCode = KeyCode;
             pc.IVRing = IVRing; pc.IVRCode = IVRCode;
             pc.IVRLen = IVRLen;
+            pc.FEorFD = this.FEorFD;
             return pc;
         }
         #endregion

@@ -132,7 +132,7 @@ namespace SelbeZo.ConfigInput
 			info.AddValue("Menu_Position_X",this.Menu_Position_X);
 			info.AddValue("Menu_Position_Y",this.Menu_Position_Y);
 			info.AddValue("FEorFD",this.FEorFD);
-			info.AddValue("FTDesc",this.FEorFD);
+			info.AddValue("FTDesc",this.FTDesc);
 		}
 
 		public ushort Var_Point{get{return _Var_Point;}set{_Var_Point=value;}}
@@ -434,6 +434,7 @@ namespace SelbeZo.ConfigInput
 			pm.IVRing=this.IVRing;
 			pm.IVRCode=this.IVRCode;
 			pm.IVRLen=this.IVRLen;
+			pm.FEorFD = this.FEorFD;
 			return pm;
 		}
 		/// <summary>
@@ -465,6 +466,7 @@ namespace SelbeZo.ConfigInput
 			pm.IVRing=this.IVRing;
 			pm.IVRCode=this.IVRCode;
 			pm.IVRLen=this.IVRLen;
+			pm.FEorFD = this.FEorFD;
 			return pm;
 		}
 	}

@@ -540,6 +540,7 @@ namespace SelbeZo.ConfigInput
             a.IVRLen = this.IVRLen;
 
 
+            a.FEorFD = this.FEorFD;
             return a;
         }
 
@@ -578,6 +579,7 @@ namespace SelbeZo.ConfigInput
             a.IVRLen = this.IVRLen;
 
 
+            a.FEorFD = this.FEorFD;
             return a;
         }
 

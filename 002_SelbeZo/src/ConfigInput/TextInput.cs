@@ -675,9 +675,7 @@ namespace SelbeZo.ConfigInput
             Scan_Area_Start = sPoint;
             Scan_Return_Mode = bt[31];
             int n = 32;
-            // This line writes ConstCode into the input array at byte 32 instead of reading from
-            // it.
-            bt[n] = ConstCode;
+            ConstCode = bt[n];
             n = 33;
             ex = (UInt16)((bt[n] << 8) + bt[n + 1]);
             ey = (UInt16)((bt[n + 2] << 8) + bt[n + 3]);
@@ -734,8 +732,8 @@ namespace SelbeZo.ConfigInput
             get { return byt; }
         }
         /// <summary>
-        /// A field-by-field copy. Tp_Code, FEorFD, N_Dot and FTDesc are not copied, so the copy
-        /// keeps the constructor defaults for them.
+        /// A field-by-field copy. FEorFD is copied, which also sets Tp_Code; N_Dot and FTDesc are
+        /// not copied, so the copy keeps the constructor defaults for them.
         /// </summary>
         public override InputBase Clone()
         {
@@ -773,6 +771,7 @@ namespace SelbeZo.ConfigInput
             temp.IVRing = IVRing;
             temp.IVRCode = IVRCode;
             temp.IVRLen = IVRLen;
+            temp.FEorFD = this.FEorFD;
             return temp;
         }
         /// <summary>
@@ -818,6 +817,7 @@ namespace SelbeZo.ConfigInput
             temp.IVRing = IVRing;
             temp.IVRCode = IVRCode;
             temp.IVRLen = IVRLen;
+            temp.FEorFD = this.FEorFD;
             return temp;
         }
 	}

@@ -306,6 +306,7 @@ namespace SelbeZo.ConfigShow
             t.Icon_lib = this.Icon_lib;
             t.Icon_Start = this.Icon_Start;
             t.Icon_Stop = this.Icon_Stop;
+            t.Mode = this.Mode;
             t.Pic_Id = this.Pic_Id;
             t.V_Start = this.V_Start;
             t.V_Stop = this.V_Stop;
@@ -334,6 +335,7 @@ namespace SelbeZo.ConfigShow
             t.Icon_lib = this.Icon_lib;
             t.Icon_Start = this.Icon_Start;
             t.Icon_Stop = this.Icon_Stop;
+            t.Mode = this.Mode;
             t.Pic_Id = this.Pic_Id;
             t.V_Start = this.V_Start;
             t.V_Stop = this.V_Stop;

@@ -337,7 +337,7 @@ namespace SelbeZo.ConfigShow
             N_Int = bt[16];
             N_Dot = bt[17];
             VarType = bt[18];
-            TxtAlign = Data[19];
+            TxtAlign = bt[19];
             // The text forms are refreshed so the editors match the decoded bytes.
             VarStrPoint = Var_Point.ToString("X4");
             DisPositon = Var_Position.X.ToString() + "," + Var_Position.Y.ToString();

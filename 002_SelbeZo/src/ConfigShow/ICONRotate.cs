@@ -82,8 +82,8 @@ namespace SelbeZo.ConfigShow
 			Yc = info.GetUInt16("Yc");
 			ICon_Xc = info.GetUInt16("ICon_Xc");
 			ICon_Yc = info.GetUInt16("ICon_Yc");
-			V_Begain = info.GetInt16("V_Begain");
-			V_End = info.GetInt16("V_End");
+			V_Begain = info.GetInt32("V_Begain");
+			V_End = info.GetInt32("V_End");
 			AL_Begain = info.GetUInt16("AL_Begain");
 			AL_End = info.GetUInt16("AL_End");
 			Mode = info.GetByte("Mode");

@@ -1,4 +1,5 @@
-using System.Windows.Forms;
+using System;
+using System.Globalization;
 using SelbeZo.Objects;
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -7,14 +8,35 @@ namespace SelbeZo.Controls
     /// <summary>
     /// 默认显示参数：颜色、字库、字体大小、图标显示模式
     /// </summary>
-    public class Btn_Property : DockContent
+    public partial class Btn_Property : DockContent
     {
         public TDocumentSpace FDocSpace;
         public DrawRectangle o;
-        public GroupBox groupBox1 = new GroupBox();
-        public TextBox Ed_Color = new TextBox();
-        public NumericUpDown numericUpDown2 = new NumericUpDown();
-        public NumericUpDown numericUpDown3 = new NumericUpDown();
-        public ComboBox ICOcomboBox1 = new ComboBox();
+
+        public Btn_Property()
+        {
+            InitializeComponent();
+        }
+
+        private void Ed_Color_TextChanged(object sender, EventArgs e)
+        {
+            ushort color;
+            if (ushort.TryParse(Ed_Color.Text, NumberStyles.HexNumber, null, out color)) Globel.ColorValue = color;
+        }
+
+        private void numericUpDown2_ValueChanged(object sender, EventArgs e)
+        {
+            Globel.FontSize = (ushort)numericUpDown2.Value;
+        }
+
+        private void numericUpDown3_ValueChanged(object sender, EventArgs e)
+        {
+            Globel.FontID = (ushort)numericUpDown3.Value;
+        }
+
+        private void ICOcomboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (ICOcomboBox1.SelectedIndex >= 0) Globel.IconDisMode = (ushort)ICOcomboBox1.SelectedIndex;
+        }
     }
 }

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace SelbeZo.Controls
@@ -6,9 +5,13 @@ namespace SelbeZo.Controls
     /// <summary>
     /// 画面设计窗口：画布和控件描述
     /// </summary>
-    public class DGUS_Design : DockContent
+    public partial class DGUS_Design : DockContent
     {
         public TDocumentSpace FDocSpace;
-        public TextBox ED_Desc = new TextBox();
+
+        public DGUS_Design()
+        {
+            InitializeComponent();
+        }
     }
 }

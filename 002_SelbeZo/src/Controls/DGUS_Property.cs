@@ -2,7 +2,14 @@ using WeifenLuo.WinFormsUI.Docking;
 
 namespace SelbeZo.Controls
 {
-    public class DGUS_Property : DockContent
+    /// <summary>
+    /// 工程属性窗口
+    /// </summary>
+    public partial class DGUS_Property : DockContent
     {
+        public DGUS_Property()
+        {
+            InitializeComponent();
+        }
     }
 }

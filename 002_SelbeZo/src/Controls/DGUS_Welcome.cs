@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+using System;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace SelbeZo.Controls
@@ -6,13 +6,16 @@ namespace SelbeZo.Controls
     /// <summary>
     /// 欢迎窗口：最近打开的工程
     /// </summary>
-    public class DGUS_Welcome : DockContent
+    public partial class DGUS_Welcome : DockContent
     {
-        public CheckBox CK_AutoData = new CheckBox();
-        public LinkLabel Path_Prj1 = new LinkLabel();
-        public LinkLabel Path_Prj2 = new LinkLabel();
-        public LinkLabel Path_Prj3 = new LinkLabel();
-        public LinkLabel Path_Prj4 = new LinkLabel();
-        public LinkLabel Path_Prj5 = new LinkLabel();
+        public DGUS_Welcome()
+        {
+            InitializeComponent();
+        }
+
+        private void CK_AutoData_CheckedChanged(object sender, EventArgs e)
+        {
+            Globel.AutoData = CK_AutoData.Checked;
+        }
     }
 }

@@ -7,9 +7,12 @@ namespace SelbeZo.Controls
     /// <summary>
     /// 画布容器：标尺和画布 drawArea1
     /// </summary>
-    public class DocumentArea : UserControl
+    public partial class DocumentArea : UserControl
     {
-        public DrawArea drawArea1 = new DrawArea();
+        public DocumentArea()
+        {
+            InitializeComponent();
+        }
 
         public Document Document
         {

@@ -118,14 +118,21 @@ namespace SelbeZo.Controls
         /// <summary>
         /// Returning true lets arrow keys reach KeyDown instead of moving focus. Once a document
         /// exists this returns true for every key; it returns false only when there is no document.
-        /// Arrows move each selected object by one unit. Shift+arrows change its width or height by
-        /// one, which casts every selected object to DrawRectangle.
+        /// 方向键在 KeyDown 里移动（MoveByKey）：Mono 对一次按键会问两次 IsInputKey
         /// </summary>
         protected override bool IsInputKey(System.Windows.Forms.Keys keyData)
         {
 
             if (Document == null) return false;
+            return true;
+        }
 
+        /// <summary>
+        /// Arrows move each selected object by one unit. Shift+arrows change its width or height by
+        /// one, which casts every selected object to DrawRectangle.
+        /// </summary>
+        private void MoveByKey(System.Windows.Forms.Keys keyData)
+        {
             bool movekey = false;
 
             switch (keyData)
@@ -182,7 +189,6 @@ namespace SelbeZo.Controls
                 if (count > 0) Refresh();
 
             }
-            return true;
         }
 
         private void DrawArea_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -190,6 +196,7 @@ namespace SelbeZo.Controls
             if (Document == null) return;
 
             bool redraw = false;
+            MoveByKey(e.KeyData);
             switch (e.KeyData)
             {
                 case Keys.Delete:
@@ -452,7 +459,8 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(value))
                     {
-                        Picture = new Bitmap(value);
+                        // GDI+ 不认 "\" 分隔的路径（Mono），换成本机的分隔符
+                        Picture = new Bitmap(value.Replace('\\', Path.DirectorySeparatorChar));
                     }
                     else Picture = null;
                 }

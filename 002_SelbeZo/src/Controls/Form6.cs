@@ -142,7 +142,7 @@ namespace SelbeZo.Controls
                     else if (File.Exists(path))
                     {
                         // A Bitmap built from a path holds the file open while the image exists.
-                        this.pictureBox1.Image = new Bitmap(path);
+                        this.pictureBox1.Image = new Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
                     }
                 }
                 catch
@@ -1037,7 +1037,7 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
                     {
-                        this.pictureBox1.Image = new Bitmap(this.FDocSpace.filepath + @"\DD_SET\" + str);
+                        this.pictureBox1.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
                     }
                     else
                     {
@@ -1078,7 +1078,7 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
                     {
-                        this.pictureBox4.Image = new Bitmap(this.FDocSpace.filepath + @"\DD_SET\" + str);
+                        this.pictureBox4.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
                     }
                 }
                 else
@@ -1134,7 +1134,7 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
                     {
-                        this.pictureNext.Image = new Bitmap(this.FDocSpace.filepath + @"\DD_SET\" + str);
+                        this.pictureNext.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
                     }
                 }
                 else

@@ -67,6 +67,11 @@ namespace SelbeZo.Controls
                     if (objArray[0] is SelbeZo.Objects.DrawRectangle)
                     {
                         this.currRectangle = (SelbeZo.Objects.DrawRectangle) objArray[0];
+                        // 鼠标、方向键改了区域之后 X/Y/W/H 跟着更新
+                        this.tempeditor.drawArea1.MouseUp -= new MouseEventHandler(this.drawArea1_AreaFollow);
+                        this.tempeditor.drawArea1.MouseUp += new MouseEventHandler(this.drawArea1_AreaFollow);
+                        this.tempeditor.drawArea1.KeyUp -= new KeyEventHandler(this.drawArea1_AreaFollow);
+                        this.tempeditor.drawArea1.KeyUp += new KeyEventHandler(this.drawArea1_AreaFollow);
                         try
                         {
                             this.m_Btnproperty.o = (SelbeZo.Objects.DrawRectangle) objArray[0];
@@ -587,7 +592,6 @@ namespace SelbeZo.Controls
         /// </summary>
         public void OpenDocument(string CurrHmi)
         {
-            this.OnChangeStatuslabEvent(this.filepath);
             if (this.currentDocument != null)
             {
                 // The open document is saved before closing, so switching projects does not lose
@@ -600,10 +604,10 @@ namespace SelbeZo.Controls
             if (this.CloseDocument())
             {
                 this.filepath = Path.GetDirectoryName(CurrHmi);
+                this.OnChangeStatuslabEvent(this.filepath);
                 try
                 {
-                    // Without a layout file the load stops here with an empty document.
-                    // documentFileName and the window title keep their previous values.
+                    // Without a layout file the load stops here and no project stays open.
                     if (!File.Exists(this.filepath + @"\HMI_Designer.tft"))
                     {
                         this.currentDocument = new Document();
@@ -671,7 +675,7 @@ namespace SelbeZo.Controls
             }
             OpenFileDialog dialog = new OpenFileDialog();
             // Only .hmi files are offered. The folder of the chosen file must hold
-            // HMI_Designer.tft, or the open stops with an empty document.
+            // HMI_Designer.tft, or the open stops and no project stays open.
             dialog.Filter = "文件 HMI_Designer (*.hmi)|*.hmi";
             dialog.InitialDirectory = this.filepath;
             dialog.InitialDirectory = Application.StartupPath + @"\Documents";

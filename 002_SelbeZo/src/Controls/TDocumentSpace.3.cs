@@ -127,9 +127,10 @@ namespace SelbeZo.Controls
                 img = new Bitmap(this.currentDocument.Width, this.currentDocument.Height, PixelFormat.Format24bppRgb);
             }
             // The source is resized to the screen size before rotating, so the rotated image
-            // always fills the swapped canvas. The image loaded by Image.FromFile is not disposed
-            // here, so the source file stays open until it is collected.
-            Bitmap bitmap = new Bitmap(this.KiResizeImage(Image.FromFile(this.filepath + "\\DD_SET\\" + fileName), this.currentDocument.Width, this.currentDocument.Height));
+            // always fills the swapped canvas. It is read through a file stream (which takes the
+            // backslash path under Mono too) and decoded from memory, so the source file is not
+            // kept open.
+            Bitmap bitmap = new Bitmap(this.KiResizeImage(Image.FromStream(new MemoryStream(File.ReadAllBytes(this.filepath + "\\DD_SET\\" + fileName))), this.currentDocument.Width, this.currentDocument.Height));
             if (RotateImg)
             {
                 bitmap.RotateFlip(RotateFlipType.Rotate270FlipNone);
@@ -139,7 +140,7 @@ namespace SelbeZo.Controls
             fileName = System.IO.Path.ChangeExtension(fileName, ".bmp");
             Graphics gp = Graphics.FromImage(img);
             gp.DrawImage(bitmap, new Point(0, 0));
-            img.Save(Savepath + "\\" + fileName, ImageFormat.Bmp);
+            using (FileStream output = File.Create(Savepath + "\\" + fileName)) img.Save(output, ImageFormat.Bmp);
             bitmap.Dispose();
             img.Dispose();
             return;
@@ -212,7 +213,7 @@ namespace SelbeZo.Controls
                             }
                             // This runs once for each row rather than once after the loop, and the
                             // same project file path is written every time.
-                            this.SaveConfigtft(selectedPath + "\\" + fileName, false);
+                            this.SaveConfigtft(Path.Combine(selectedPath, fileName), false);
                             i++;
                         }
                     }

@@ -49,24 +49,85 @@ namespace SelbeZo.Controls
             for (int i = 0; i < TouchData.Length; i++) TouchData[i] = 0xff;
         }
 
+        // 启动：显示欢迎窗口和最近打开的工程
+        private void TDocumentSpace_Load(object sender, EventArgs e)
+        {
+            m_DGUS.Show(dockPanel1);
+            CloseDocument();
+        }
+
+        // 欢迎窗口的最近工程：Path_Prj1..5 对应 PrjInfo[0..4]
+        private void Path_Prj_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            int i = Array.IndexOf(new Control[] { m_DGUS.Path_Prj1, m_DGUS.Path_Prj2, m_DGUS.Path_Prj3, m_DGUS.Path_Prj4, m_DGUS.Path_Prj5 }, sender);
+            if (i >= 0 && i < PrjInfo.Count) OpenDocument(PrjInfo[i]);
+        }
+
+        // 新建工程前保存当前工程
         private void SaveDocument_B(bool saveAs)
         {
+            SaveConfigtft(documentFileName, saveAs);
         }
 
+        // 关闭工程：之后没有当前工程，再打开别的工程前不会把空工程存到旧路径
         private void DoCloseDocument()
         {
+            CloseVarFrm();
+            panel5.Controls.Clear();
+            currentDocument = null;
+            tempDocument = null;
+            documentFileName = null;
+            editor = null;
+            tempeditor = null;
+            oldRow = -1;
+            OnChangeStatuslabEvent("");
+            if (Parent != null) Parent.Text = "HMI Tools";
         }
 
+        // 选中一行：画布显示该画面和它的图片 DD_SET\<图片文件>
         private void dgvPictureList_SelectionChanged(object sender, EventArgs e)
         {
+            if (tempeditor == null) return;
+            DataGridViewRow row = m_taskList.dgvPictureList.CurrentRow;
+            if (row == null)
+            {
+                oldRow = -1;
+                tempeditor.Visible = false;
+                return;
+            }
+            Document page = (Document)row.Cells[2].Value;
+            if (row.Index == oldRow && tempeditor.Document == page) return;
+            oldRow = row.Index;
+            CloseVarFrm();
+            tempeditor.Document = page;
+            page.SelectedObjectChanged -= new EventHandler(TempDocument_SelectedObjectChanged);
+            page.SelectedObjectChanged += new EventHandler(TempDocument_SelectedObjectChanged);
+            tabPage4_SizeChanged(null, null);
+            tempeditor.Visible = true;
+            tempeditor.drawArea1.PicturePath = filepath + "\\DD_SET\\" + row.Cells[1].Value;
         }
 
+        // 把画布放进画面设计窗口并居中
         private void tabPage4_SizeChanged(object sender, EventArgs e)
         {
+            if (tempeditor == null) return;
+            if (tempeditor.Parent != panel5)
+            {
+                panel5.Controls.Clear();
+                tempeditor.Visible = false;
+                tempeditor.drawArea1.ContextMenuStrip = contextMenuStrip2;
+                tempeditor.drawArea1.MouseEnter += new EventHandler(panel5_MouseEnter);
+                panel5.Controls.Add(tempeditor);
+            }
+            tempeditor.Size = new Size(tempeditor.Document.Width + 20, tempeditor.Document.Height + 20);
+            int x = Math.Max(0, (panel5.ClientSize.Width - tempeditor.Width) / 2);
+            int y = Math.Max(0, (panel5.ClientSize.Height - tempeditor.Height) / 2);
+            tempeditor.Location = new Point(x + panel5.AutoScrollPosition.X, y + panel5.AutoScrollPosition.Y);
         }
 
         private void panel5_MouseEnter(object sender, EventArgs e)
         {
+            if (tempeditor != null) tempeditor.drawArea1.Focus();
         }
 
         /// <summary>
@@ -94,10 +155,5 @@ namespace SelbeZo.Controls
         }
 
         private PageSet FPageSet;
-
-        private List<PageParam> GetVPlist()
-        {
-            return tempeditor.Document.PageParamList;
-        }
     }
 }

@@ -161,6 +161,7 @@ namespace SelbeZo.Controls
                 // Every selected object is cloned into the clipboard whether or not its bytes fit
                 // in TouchData, so the clipboard count can exceed what was sent.
                 Globel.tmpclipBoard.Add((DrawObject)obj.Clone());
+                if (cut) obj.SetCutState(true); // 剪切：原控件在粘贴时删除
             }
 
             Process[] processes = Process.GetProcesses();
@@ -193,6 +194,7 @@ namespace SelbeZo.Controls
 
         private void tTools_ToolChanged(object sender, EventArgs e)
         {
+            if (tempeditor != null) tempeditor.ActiveTool = tTools.SelectedTool;
         }
 
         private void RegisterCommands()
@@ -313,7 +315,6 @@ namespace SelbeZo.Controls
                
 
                  documentFileName = filepath + "\\HMI_Designer.hmi";
-                 m_taskList.dgvPictureList.SelectionChanged += new EventHandler(dgvPictureList_SelectionChanged);
                  // A new project is written to disk straight away so the .hmi file and the
                  // recent-project entry exist before any page is added.
                  SaveConfigtft(documentFileName,true); // 设置工程文件

@@ -767,9 +767,8 @@ namespace SelbeZo.Core
 					NewDTY.DisMode = ((DrawRectangle)o1).DisMode;
 					NewDTY.Rectangle = ((DrawRectangle)o1).Rectangle;
 					NewDTY.ScreenSize = ((DrawRectangle)o1).ScreenSize;
-					NewDTY.SetSelectedState(true);
-                    
                     Items.Add(NewDTY);
+					NewDTY.SetSelectedState(true); // 加入列表后再选中，选择事件才会发出
 
 				}
 			}
@@ -879,6 +878,8 @@ namespace SelbeZo.Core
             _PageParamList = (List<PageParam>)info.GetValue("PageParamList", typeof(List<PageParam>));
 			// The list must point back to this page before anything uses it as parentDocument.
 			_items.parentDocument=this;
+			_items.SelectedObjectChanged += new EventHandler(_items_SelectedObjectChanged);
+			_items.MutiSelectedChanged += new EventHandler(_items_MutiSelectedChanged);
 			_dataSource=(DataSource)info.GetValue("DataSource",typeof(DataSource));
             ImageIndex = (ushort)info.GetInt16("ImageIndex");
             VarAddress = info.GetString("VarAddress");

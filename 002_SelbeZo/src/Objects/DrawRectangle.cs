@@ -110,10 +110,13 @@ namespace SelbeZo.Objects
             }
         }
 
+        /// <summary>
+        /// 控件名称；名称为空时 Desc 给出类型的默认名称
+        /// </summary>
         private string ConfigName()
         {
-            if (ConfigObject is SelbeZo.ConfigInput.InputBase) return ((SelbeZo.ConfigInput.InputBase)ConfigObject).Var_Name;
-            if (ConfigObject is SelbeZo.ConfigShow.ShowBase) return ((SelbeZo.ConfigShow.ShowBase)ConfigObject).Var_Name;
+            if (ConfigObject is SelbeZo.ConfigInput.InputBase) return ((SelbeZo.ConfigInput.InputBase)ConfigObject).Desc;
+            if (ConfigObject is SelbeZo.ConfigShow.ShowBase) return ((SelbeZo.ConfigShow.ShowBase)ConfigObject).Desc;
             return "";
         }
 

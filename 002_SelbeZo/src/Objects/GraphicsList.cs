@@ -11,7 +11,7 @@ namespace SelbeZo.Objects
     /// 画面上的控件列表：绘制顺序、选择和选择事件
     /// </summary>
     [Serializable]
-    public class GraphicsList : IEnumerable, ISerializable
+    public class GraphicsList : IEnumerable, ISerializable, IDeserializationCallback
     {
         private List<DrawObject> graphicsList = new List<DrawObject>();
         [NonSerialized]
@@ -26,12 +26,25 @@ namespace SelbeZo.Objects
         {
         }
 
+        [NonSerialized]
+        private DrawObject[] loadedItems;
+
+        /// <summary>
+        /// 数组里的控件这时可能还没有读完（为 null），整个文件读完后在 OnDeserialization 里加入
+        /// </summary>
         protected GraphicsList(SerializationInfo info, StreamingContext context)
         {
-            foreach (DrawObject o in (DrawObject[])info.GetValue("Items", typeof(DrawObject[])))
+            loadedItems = (DrawObject[])info.GetValue("Items", typeof(DrawObject[]));
+        }
+
+        public void OnDeserialization(object sender)
+        {
+            if (loadedItems == null) return;
+            foreach (DrawObject o in loadedItems)
             {
                 Add(o);
             }
+            loadedItems = null;
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext context)
