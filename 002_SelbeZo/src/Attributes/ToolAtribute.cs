@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Resources;
 
 namespace SelbeZo.Attributes
 {
@@ -32,17 +31,7 @@ namespace SelbeZo.Attributes
             get
             {
                 Stream stream = typeof(ToolAtribute).Assembly.GetManifestResourceStream("SelbeZo." + imageResource);
-                if (stream != null) return Image.FromStream(stream);
-                // 没有内嵌的图片文件时取 Properties.Resources 里的同名图片（"Resources.cursor.png" → cursor），都没有时为 null
-                string name = Path.GetFileNameWithoutExtension(imageResource.Substring(imageResource.IndexOf('.') + 1));
-                try
-                {
-                    return SelbeZo.Properties.Resources.ResourceManager.GetObject(name) as Image;
-                }
-                catch (MissingManifestResourceException)
-                {
-                    return null;
-                }
+                return stream == null ? null : Image.FromStream(stream);
             }
         }
     }

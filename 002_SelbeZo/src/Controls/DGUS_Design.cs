@@ -13,5 +13,12 @@ namespace SelbeZo.Controls
         {
             InitializeComponent();
         }
+
+        // Mono 的 Refresh 只重画直接的子控件，画布在几层之下，要单独重画
+        public override void Refresh()
+        {
+            base.Refresh();
+            if (FDocSpace != null && FDocSpace.tempeditor != null) FDocSpace.tempeditor.drawArea1.Refresh();
+        }
     }
 }

@@ -459,8 +459,8 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(value))
                     {
-                        // GDI+ 不认 "\" 分隔的路径（Mono），换成本机的分隔符
-                        Picture = new Bitmap(value.Replace('\\', Path.DirectorySeparatorChar));
+                        // GDI+ 不认 "\" 分隔的路径（Mono），换成本机的分隔符；复制成 32 位图（Mono 双缓冲画不出 24 位图），文件随即关闭
+                        using (Bitmap file = new Bitmap(value.Replace('\\', Path.DirectorySeparatorChar))) Picture = new Bitmap(file);
                     }
                     else Picture = null;
                 }

@@ -133,7 +133,7 @@ namespace SelbeZo.Objects
         }
 
         /// <summary>
-        /// 对齐的基准：标为目标的选中控件，没有时为第一个选中的控件
+        /// 对齐的基准：标为目标的选中控件，否则最先选中的控件，再否则列表中第一个选中的控件
         /// </summary>
         public DrawObject DrawTarget
         {
@@ -143,6 +143,8 @@ namespace SelbeZo.Objects
                 {
                     if (o.Selected && o.IsTarget) return o;
                 }
+                if (parentDocument != null && parentDocument.FristSelection != null && parentDocument.FristSelection.Selected)
+                    return parentDocument.FristSelection;
                 return GetSelectedObject(0);
             }
         }
