@@ -39,10 +39,8 @@ namespace SelbeZo.Controls
             return IniFiles.GetPrivateProfileInt(section, key, def, fileName);
         }
 
-        private static int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref COPYDATASTRUCT lParam)
-        {
-            return 0;
-        }
+        [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SendMessageA")]
+        private static extern int SendMessage(IntPtr hWnd, int msg, IntPtr wParam, ref COPYDATASTRUCT lParam);
 
         private void initTouch()
         {
