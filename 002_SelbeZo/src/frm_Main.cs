@@ -43,7 +43,7 @@ namespace SelbeZo
 
         private void CheckAddressClick(object sender, EventArgs e)
         {
-            if (!docSpace.CheckAllAddress()) MessageBox.Show("没有发现描述指针冲突", "检查地址");
+            docSpace.CheckAllAddress();
         }
 
         private void WelcomeClick(object sender, EventArgs e)

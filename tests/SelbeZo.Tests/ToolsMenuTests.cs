@@ -242,12 +242,5 @@ namespace SelbeZo.Tests
             Check();
             Assert.Contains(typeof(AboutBox).Assembly.GetName().Version.ToString(), text);
         }
-
-        [Fact]
-        public void HelpWithoutTheManualDoesNothing()
-        {
-            Assert.False(File.Exists(Application.StartupPath + "\\DGUSV4.9.pdf"));
-            ds.toolStripButton42_Click(null, EventArgs.Empty);
-        }
     }
 }

@@ -110,6 +110,16 @@ namespace SelbeZo.ConfigInput
         /// </summary>
         public Cpoint InShowPoint { get; set; }
 
+        // "x,y" 转成坐标
+        private static Cpoint ToCpoint(string text)
+        {
+            string[] parts = text.Split(',');
+            Cpoint p = new Cpoint();
+            p.X = (UInt16)int.Parse(parts[0]);
+            p.Y = (UInt16)int.Parse(parts[1]);
+            return p;
+        }
+
         /// <summary>
         /// 显示位置 "x,y"，同时设置 InShowPoint
         /// </summary>
@@ -119,11 +129,7 @@ namespace SelbeZo.ConfigInput
             set
             {
                 _DisPosition = value;
-                string[] parts = _DisPosition.Split(',');
-                Cpoint p = new Cpoint();
-                p.X = (UInt16)int.Parse(parts[0]);
-                p.Y = (UInt16)int.Parse(parts[1]);
-                InShowPoint = p;
+                InShowPoint = ToCpoint(_DisPosition);
             }
         }
 
@@ -196,11 +202,7 @@ namespace SelbeZo.ConfigInput
             set
             {
                 _Area_KB_SPositon = value;
-                string[] parts = _Area_KB_SPositon.Split(',');
-                Cpoint p = new Cpoint();
-                p.X = (UInt16)int.Parse(parts[0]);
-                p.Y = (UInt16)int.Parse(parts[1]);
-                Area_KB_Start = p;
+                Area_KB_Start = ToCpoint(_Area_KB_SPositon);
             }
         }
 
@@ -213,11 +215,7 @@ namespace SelbeZo.ConfigInput
             set
             {
                 _Area_KB_EPositon = value;
-                string[] parts = _Area_KB_EPositon.Split(',');
-                Cpoint p = new Cpoint();
-                p.X = (UInt16)int.Parse(parts[0]);
-                p.Y = (UInt16)int.Parse(parts[1]);
-                Area_KB_End = p;
+                Area_KB_End = ToCpoint(_Area_KB_EPositon);
             }
         }
 
@@ -235,11 +233,7 @@ namespace SelbeZo.ConfigInput
             set
             {
                 _Key_DisPosition = value;
-                string[] parts = _Key_DisPosition.Split(',');
-                Cpoint p = new Cpoint();
-                p.X = (UInt16)int.Parse(parts[0]);
-                p.Y = (UInt16)int.Parse(parts[1]);
-                Area_KB_Positon = p;
+                Area_KB_Positon = ToCpoint(_Key_DisPosition);
             }
         }
 
