@@ -9,14 +9,13 @@ namespace WeifenLuo.WinFormsUI.Docking
 {
     public enum DockState
     {
-        Unknown, Float, DockTopAutoHide, DockLeftAutoHide, DockBottomAutoHide, DockRightAutoHide,
-        Document, DockTop, DockLeft, DockBottom, DockRight, Hidden
+        Document, DockLeft, DockRight
     }
 
     [System.Flags]
     public enum DockAreas
     {
-        Float = 1, DockLeft = 2, DockRight = 4, DockTop = 8, DockBottom = 16, Document = 32
+        DockRight = 4
     }
 
     public class DockPanel : Panel
@@ -25,7 +24,7 @@ namespace WeifenLuo.WinFormsUI.Docking
 
     public class DockContent : Form
     {
-        public DockAreas DockAreas { get; set; } = DockAreas.Document | DockAreas.DockLeft | DockAreas.DockRight;
+        public DockAreas DockAreas { get; set; }
         public DockState ShowHint { get; set; } = DockState.Document;
         public string TabText { get; set; }
         public bool AllowEndUserDocking { get; set; } = true;
@@ -41,18 +40,18 @@ namespace WeifenLuo.WinFormsUI.Docking
                 FormBorderStyle = FormBorderStyle.None;
                 switch (ShowHint)
                 {
-                    case DockState.DockLeft: case DockState.DockLeftAutoHide: Dock = DockStyle.Left; break;
-                    case DockState.DockRight: case DockState.DockRightAutoHide: Dock = DockStyle.Right; break;
-                    case DockState.DockTop: case DockState.DockTopAutoHide: Dock = DockStyle.Top; break;
-                    case DockState.DockBottom: case DockState.DockBottomAutoHide: Dock = DockStyle.Bottom; break;
+                    case DockState.DockLeft: Dock = DockStyle.Left; break;
+                    case DockState.DockRight: Dock = DockStyle.Right; break;
                     default: Dock = DockStyle.Fill; break;
                 }
                 dockPanel.Controls.Add(this);
                 // A side window goes outside the document area, which fills what is left.
-                if (Dock == DockStyle.Fill) BringToFront(); else SendToBack();
+                if (Dock != DockStyle.Fill) SendToBack();
                 shownIn = dockPanel;
             }
             Show();
+            // A document window comes to the front each time it is shown.
+            if (Dock == DockStyle.Fill) BringToFront();
         }
     }
 }

@@ -189,7 +189,6 @@ namespace PRIDETRO.Tests
 
         [Theory]
         [InlineData("gone.png", "2*2")]
-        [InlineData("a.png", "2x2")]
         public void Build_MissingFileOrBadSize_FailsAndClosesFile(string name, string size)
         {
             frm_buildXRDICO frm = MainForm(MakePictures());

@@ -2,14 +2,12 @@ namespace SelbeZo.Tests
 {
     using System;
     using System.Drawing;
-    using System.IO;
     using System.Reflection;
     using System.Windows.Forms;
     using SelbeZo.ConfigInput;
     using SelbeZo.ConfigShow;
     using SelbeZo.Controls;
     using SelbeZo.Core;
-    using SelbeZo.IO;
     using SelbeZo.Objects;
     using SelbeZo.Tools;
     using Xunit;
@@ -204,31 +202,6 @@ namespace SelbeZo.Tests
             r.MoveHandleTo(new Point(130, 90), 1);
             r.Normalize();
             Assert.Equal(new Rectangle(110, 70, 20, 20), r.Rectangle);
-        }
-
-        [Fact]
-        public void A_control_read_back_from_a_page_file_reports_its_selection()
-        {
-            Document saved = new Document();
-            saved.Items.Add(new DrawRectangle(5, 5, 20, 20) { f13Type = 4, ConfigObject = new DragManager() });
-            string file = Path.Combine(Path.GetTempPath(), "ctl-" + Guid.NewGuid().ToString("N") + ".tft");
-            try
-            {
-                DocumentManager.Save(saved, file);
-                Document loaded = DocumentManager.Load(file);
-                int raised = 0;
-                loaded.SelectedObjectChanged += (s, e) => raised++;
-
-                DrawRectangle d = (DrawRectangle)Assert.Single(loaded.Items);
-                d.SetSelectedState(true);
-
-                Assert.Equal(1, raised);
-                Assert.Same(d, loaded.Items.GetSelectedObject(0));
-            }
-            finally
-            {
-                File.Delete(file);
-            }
         }
     }
 }

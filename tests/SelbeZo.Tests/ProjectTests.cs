@@ -12,6 +12,7 @@ namespace SelbeZo.Tests
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
+    using SelbeZo.ConfigInput;
     using SelbeZo.Controls;
     using SelbeZo.Core;
     using SelbeZo.IO;
@@ -128,6 +129,8 @@ namespace SelbeZo.Tests
         [Fact]
         public void New_project_lays_out_the_folder_and_cancelling_leaves_none_open()
         {
+            // A folder typed in that does not exist yet.
+            Directory.Delete(dir);
             Start();
             NewProject();
 
@@ -181,6 +184,7 @@ namespace SelbeZo.Tests
             TwoPages();
             Space.currentDocument.SPAddress = "6000";
             Menu("保存工程");
+            Menu("欢迎");
             Menu("关闭工程");
             Assert.False(Space.m_taskList.Visible || Space.m_Design.Visible);
             Assert.True(Space.m_DGUS.Visible);
@@ -198,7 +202,39 @@ namespace SelbeZo.Tests
             // Written as SPADDRESS, read back as SPAddress.
             Assert.Equal("6000", Space.currentDocument.SPAddress);
             Assert.Equal("工程路径: " + dir, Status);
+            // The canvas comes in front of the welcome window again.
+            Control.ControlCollection docked = Space.m_Design.Parent.Controls;
+            Assert.True(docked.GetChildIndex(Space.m_Design) < docked.GetChildIndex(Space.m_DGUS));
         }
+
+        [Fact]
+        public void Voice_codes_and_description_of_a_touch_control_are_kept_when_another_is_selected()
+        {
+            Start();
+            NewProject();
+            Space.m_taskList.AddPage(Picture("a.png"));
+            TextInput cfg = new TextInput();
+            DrawRectangle a = new DrawRectangle(10, 10, 50, 30) { f13Type = 8, ConfigObject = cfg };
+            DrawRectangle b = new DrawRectangle(100, 100, 50, 30) { f13Type = 8, ConfigObject = new TextInput() };
+            Space.tempeditor.Document.Items.Add(a);
+            Space.tempeditor.Document.Items.Add(b);
+            NumericUpDown code = Private<NumericUpDown>("numericUpDown4"), len = Private<NumericUpDown>("numericUpDown9");
+
+            a.SetSelectedState(true);
+            Private<CheckBox>("checkBox2").Checked = true;
+            code.Value = 5;
+            len.Value = 3;
+            Space.m_Design.ED_Desc.Text = "设定";
+            a.SetSelectedState(false);
+            b.SetSelectedState(true);
+            b.SetSelectedState(false);
+            a.SetSelectedState(true);
+
+            Assert.Equal(new decimal[] { 5, 3 }, new[] { code.Value, len.Value });
+            Assert.Equal(new object[] { true, (byte)5, (byte)3, "设定" }, new object[] { cfg.IVRing, cfg.IVRCode, cfg.IVRLen, cfg.FTDesc });
+        }
+
+        private T Private<T>(string name) => (T)typeof(TDocumentSpace).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Space);
 
         [Fact]
         public void Recent_project_opens_from_the_welcome_window_and_defaults_come_back_at_next_start()

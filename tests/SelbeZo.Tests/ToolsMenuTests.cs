@@ -201,6 +201,23 @@ namespace SelbeZo.Tests
         }
 
         [Fact]
+        public void PrintCommandOpensAgainAndPrintsToTheDefaultPrinter()
+        {
+            // The CUPS-PDF queue writes each job into ~/PDF.
+            string pdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            int before = Directory.Exists(pdfs) ? Directory.GetFiles(pdfs, "*.pdf").Length : 0;
+            WhenShown<frm_PrintSet>(f => Find<Button>(f, "button3").PerformClick());
+            ds.PrintClick(null, EventArgs.Empty);
+            Check();
+            shown = false;
+            WhenShown<frm_PrintSet>(f => { });
+            ds.PrintClick(null, EventArgs.Empty);
+            Check();
+            for (int i = 0; i < 300 && !(Directory.Exists(pdfs) && Directory.GetFiles(pdfs, "*.pdf").Length > before); i++) System.Threading.Thread.Sleep(100);
+            Assert.True(Directory.GetFiles(pdfs, "*.pdf").Length > before, "no PDF in " + pdfs);
+        }
+
+        [Fact]
         public void ExportWritesOneRowPerControlOfEveryPage()
         {
             string file = Path.Combine(dir, "VAR.xls");
@@ -211,6 +228,8 @@ namespace SelbeZo.Tests
                 var rows = Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => sheet.GetRow(r).Cells.Select(c => c.StringCellValue).ToArray());
                 var expected = pages.SelectMany(p => p.Items.Cast<DrawObject>()).Select(o => ((IPositionFace)o.ConfigObject).GetPoint());
                 Assert.Equal(expected, rows);
+                // Each row begins with its control's page.
+                Assert.Equal(new[] { "0", "0", "0", "1", "1" }, rows.Select(r => r[0]));
             }
         }
 

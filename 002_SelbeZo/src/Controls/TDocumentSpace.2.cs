@@ -35,9 +35,9 @@ namespace SelbeZo.Controls
                 this.numericUpDown6.Enabled = false;
                 this.numericUpDown7.Enabled = false;
                 this.numericUpDown8.Enabled = false;
-                this.numericUpDown3.DataBindings.Clear();
-                this.numericUpDown4.DataBindings.Clear();
-                this.numericUpDown9.DataBindings.Clear();
+                ClearBindings(this.numericUpDown3);
+                ClearBindings(this.numericUpDown4);
+                ClearBindings(this.numericUpDown9);
                 this.CloseVarFrm();
                 this.checkBox1.Checked = false;
                 this.checkBox2.Checked = false;

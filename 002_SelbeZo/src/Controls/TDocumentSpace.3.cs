@@ -541,12 +541,12 @@ namespace SelbeZo.Controls
                     else
                     {
                         this.numericUpDown3.Visible = false;
-                        this.numericUpDown3.DataBindings.Clear();
+                        ClearBindings(this.numericUpDown3);
                     }
                 }
                 else
                 {
-                    this.numericUpDown3.DataBindings.Clear();
+                    ClearBindings(this.numericUpDown3);
                     this.checkBox1.Checked = false;
                     this.numericUpDown3.Visible = false;
                 }
@@ -587,8 +587,8 @@ namespace SelbeZo.Controls
                 {
                     // The bindings are cleared before zeroing the fields so that the zeros are not
                     // written back into the config object.
-                    this.numericUpDown4.DataBindings.Clear();
-                    this.numericUpDown9.DataBindings.Clear();
+                    ClearBindings(this.numericUpDown4);
+                    ClearBindings(this.numericUpDown9);
                     this.numericUpDown4.Value = 0;
                     this.numericUpDown9.Value = 0;
                 }

@@ -25,6 +25,16 @@ namespace SelbeZo.Controls
         }
 
         /// <summary>
+        /// 清除字段的绑定。Mono 的 DataBindings.Clear() 不解除绑定，字段之后的值还会写进原来的配置，
+        /// 所以先把它们改为不写回
+        /// </summary>
+        private static void ClearBindings(Control c)
+        {
+            foreach (Binding b in c.DataBindings) b.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            c.DataBindings.Clear();
+        }
+
+        /// <summary>
         /// 鼠标或方向键移动、缩放选中的控件之后，X/Y/W/H 显示它现在的区域（值不在范围内时保持原样，
         /// 同选中时一样）
         /// </summary>

@@ -67,6 +67,8 @@ namespace SelbeZo.Controls
                 docs.Add((Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value);
                 pics.Add(Path.Combine(Path.Combine(this.filepath, "DD_SET"), m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString()));
             }
+            // 关掉的打印窗口的单元格选择器还挂在上次的引擎上：每次打印用新的引擎，行列数照旧
+            printEngine = new DocumentPrintEngine { Columns = printEngine.Columns, Rows = printEngine.Rows };
             printEngine.SetDocuments(docs, pics);
             using (frm_PrintSet frm = new frm_PrintSet())
             {
@@ -92,17 +94,19 @@ namespace SelbeZo.Controls
         }
 
         /// <summary>
-        /// 每个画面的每个控件写一行，各列是该控件的 GetPoint()
+        /// 每个画面的每个控件写一行，各列是该控件的 GetPoint()，第一列是画面号（同 13 号文件一样写进控件）
         /// </summary>
         public void ExportVarTable(string fileName)
         {
             ExcelExport ex = new ExcelExport();
             ex.fileName = fileName;
             ex.OpenFile();
-            for (int i = 0; i < m_taskList.dgvPictureList.Rows.Count; i++)
+            foreach (KeyValuePair<int, Document> page in PagesByNumber())
             {
-                foreach (DrawObject o in ((Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value).Items)
+                foreach (DrawObject o in page.Value.Items)
                 {
+                    if (o.ConfigObject is InputBase) ((InputBase)o.ConfigObject).Pic_Id = (short)page.Key;
+                    else ((ShowBase)o.ConfigObject).Pic_Id = (short)page.Key;
                     ex.WriteFile(((IPositionFace)o.ConfigObject).GetPoint());
                 }
             }

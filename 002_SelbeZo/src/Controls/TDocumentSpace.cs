@@ -307,7 +307,8 @@ namespace SelbeZo.Controls
                  else
                  {
                      System.IO.Directory.CreateDirectory(filepath);
-
+                     // 新目录也建好同样的子目录
+                     foreach (string sub in new[] { "\\image", "\\ICON", "\\DD_SET", "\\TFT" }) System.IO.Directory.CreateDirectory(filepath + sub);
                  }
                   
                  m_taskList.dgvPictureList.Rows.Clear();
@@ -758,7 +759,7 @@ namespace SelbeZo.Controls
 
             // The description box's bindings are cleared before it is emptied, so the blank text
             // is not pushed back into the last bound object.
-            m_Design.ED_Desc.DataBindings.Clear();
+            ClearBindings(m_Design.ED_Desc);
             m_Design.ED_Desc.Text = "";
 
         }

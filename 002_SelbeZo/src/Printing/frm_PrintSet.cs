@@ -1,10 +1,11 @@
 using System;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 
 namespace SelbeZo.Printing
 {
     /// <summary>
-    /// 打印：每张纸的行列数，点单元格选择要打印的画面，然后打印预览
+    /// 打印：每张纸的行列数，点单元格选择要打印的画面，然后打印预览或打印到默认打印机
     /// </summary>
     public partial class frm_PrintSet : Form
     {
@@ -36,6 +37,14 @@ namespace SelbeZo.Printing
             {
                 dlg.Document = PrintEngine.GetPrintDocument();
                 dlg.ShowDialog(this);
+            }
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            using (PrintDocument pd = PrintEngine.GetPrintDocument())
+            {
+                pd.Print();
             }
         }
     }
