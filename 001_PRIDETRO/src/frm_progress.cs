@@ -331,15 +331,15 @@ namespace PRIDETRO
                 {
                     saveICOName = saveFileDialog1.FileName;
 
+                    // Forces the .ICO extension, so "a.bmp" becomes "a.ICO".
+                    saveICOName = System.IO.Path.ChangeExtension(saveICOName, ".ICO");
+
                     // The paths are compared without case, and the browsed file is closed when it
                     // is the target, since it is reopened for writing here.
                     if (frmBI.BrowseFileName.ToLower() == saveICOName.ToLower() && frmBI.fsICO != null)
                     {
                         frmBI.fsICO.Close();
                     }
-
-                    // Forces the .ICO extension, so "a.bmp" becomes "a.ICO".
-                    saveICOName = System.IO.Path.ChangeExtension(saveICOName, ".ICO");
 
                     BuildIconFile();
                 }

@@ -203,5 +203,24 @@ namespace SelbeZo.Tests
             r.Normalize();
             Assert.Equal(new Rectangle(110, 70, 20, 20), r.Rectangle);
         }
+
+        [Fact]
+        public void Right_click_on_a_zoomed_canvas_selects_the_control_under_the_pointer()
+        {
+            DrawRectangle a = Add(8, new TextInput(), 100, 100, 50, 30);
+            DrawRectangle b = Add(8, new TextInput(), 250, 230, 50, 30);
+            area.Zoom = 2;
+            Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 250, 230, 0));
+            Assert.True(a.Selected);
+            Assert.False(b.Selected);
+        }
+
+        [Fact]
+        public void A_canvas_without_a_page_still_paints()
+        {
+            area.Document = null;
+            using (Bitmap shot = new Bitmap(100, 100)) area.DrawToBitmap(shot, new Rectangle(0, 0, 100, 100));
+            area.Document = page;
+        }
     }
 }

@@ -128,6 +128,11 @@ namespace SelbeZo.Tests
 
             Assert.Equal(rec, Record(a.Clone()));
             Assert.Equal(rec, Record(a.Clone("1234")));
+            // A setting kept outside the record (the scrolling text's length) survives too.
+            PropertyInfo textLength = t.GetProperty("Text_Length");
+            if (textLength != null)
+                foreach (ShowBase copy in new[] { c, a.Clone(), a.Clone("1234") })
+                    Assert.Equal(textLength.GetValue(a), textLength.GetValue(copy));
         }
 
         [Theory]

@@ -140,6 +140,13 @@ namespace SelbeZo.Tests
                     area.ActiveTool.OnMouseUp(area, new MouseEventArgs(MouseButtons.Left, 1, 450, 150, 0));
                 }
                 Assert.Equal(1, obj.IcoRotate);
+                // Pressed on the icon, released off it, then pressed on empty space: only the
+                // first press turns it.
+                area.ActiveTool.OnMouseDown(area, new MouseEventArgs(MouseButtons.Left, 1, 450, 150, 0));
+                area.ActiveTool.OnMouseUp(area, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                area.ActiveTool.OnMouseDown(area, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                Assert.Equal(2, obj.IcoRotate);
+                Assert.False(obj.Cutimage);
             });
         }
 

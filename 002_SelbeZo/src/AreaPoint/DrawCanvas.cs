@@ -154,7 +154,11 @@ namespace SelbeZo.AreaPoint
                 }
                 // 按键改变
                 if (result)
+                {
+                    this.checkStatus();
+                    this.OnRectChanged();
                     this.Refresh();
+                }
             }
             return true;
         }
@@ -182,9 +186,8 @@ namespace SelbeZo.AreaPoint
                 // 光标移动时设置矩形
                 if (this.Capture)
                 {
-                    // Dragging up or left from mp gives a negative width or height. The paint
-                    // handler then raises any size below 2 to 2.
-                    this.Rect = new Rectangle(mp.X, mp.Y, lastPoint.X - mp.X, lastPoint.Y - mp.Y);
+                    // The corner dragged to may lie up or left of mp; the rectangle spans both.
+                    this.Rect = new Rectangle(Math.Min(mp.X, lastPoint.X), Math.Min(mp.Y, lastPoint.Y), Math.Abs(lastPoint.X - mp.X), Math.Abs(lastPoint.Y - mp.Y));
                     this.OnRectChanged();
                     this.Refresh();
                 }
@@ -345,9 +348,11 @@ namespace SelbeZo.AreaPoint
                 if (picPath != value)
                 {
                     picPath = value;
+                    if (pic != null) { pic.Dispose(); pic = null; }
                     if (!String.IsNullOrEmpty(value))
                     {
-                        pic = new Bitmap(value.Replace('\\', System.IO.Path.DirectorySeparatorChar)); // GDI+ 不认 "\" 分隔的路径（Mono）
+                        // GDI+ 不认 "\" 分隔的路径（Mono）；复制成 32 位图（Mono 双缓冲画不出 24 位图），文件随即关闭
+                        using (Bitmap file = new Bitmap(value.Replace('\\', System.IO.Path.DirectorySeparatorChar))) pic = new Bitmap(file);
                     }
                     else
                     {
@@ -367,15 +372,15 @@ namespace SelbeZo.AreaPoint
             if (pic != null)
                 e.Graphics.DrawImage(pic, this.ClientRectangle);
             else
-                e.Graphics.DrawRectangle(new Pen(this.BackColor, 0), this.ClientRectangle);
+                using (Pen border = new Pen(this.BackColor, 0)) e.Graphics.DrawRectangle(border, this.ClientRectangle);
             // This writes back to the rect field, so the 2-pixel minimum persists after painting
             // and is not only drawn.
             if (rect.Width < 2)
                 rect = new Rectangle(rect.X, rect.Y, 2, rect.Height);
             if (rect.Height < 2)
                 rect = new Rectangle(rect.X, rect.Y, rect.Width, 2);
-            e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(128, Color.SkyBlue)), rect);
-            e.Graphics.DrawRectangle(new Pen(System.Drawing.SystemColors.ActiveBorder, 1), rect);
+            using (SolidBrush fill = new SolidBrush(Color.FromArgb(128, Color.SkyBlue))) e.Graphics.FillRectangle(fill, rect);
+            using (Pen frame = new Pen(System.Drawing.SystemColors.ActiveBorder, 1)) e.Graphics.DrawRectangle(frame, rect);
             // The cut bitmap is drawn at CutPoint only while GrawCut is set.
             if (CutBmp != null && GrawCut)
             {

@@ -287,8 +287,11 @@ namespace SelbeZo.AreaPoint
                                 // The source image is first scaled to the project's Globel.Width
                                 // by Globel.Height, because the stored cut area is in those screen
                                 // coordinates, not in the file's own pixels.
-                                Bitmap Cimg = KiResizeImage(new Bitmap(FileName), Globel.Width, Globel.Height);
+                                Bitmap Src = new Bitmap(FileName);
+                                Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
                                 Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Src.Dispose();
+                                Cimg.Dispose();
                                 // CutPoint is where the cut image is drawn on the canvas, which
                                 // may differ from where it was cut from.
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.VarInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.VarInput)o.configObject).Area_KB_Positon.Y);
@@ -311,8 +314,11 @@ namespace SelbeZo.AreaPoint
                             FileName = Globel.PrjFilePath + "//DD_SET//" + FileName;
                             if (File.Exists(FileName))
                             {
-                                Bitmap Cimg = KiResizeImage(new Bitmap(FileName), Globel.Width, Globel.Height);
+                                Bitmap Src = new Bitmap(FileName);
+                                Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
                                 Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Src.Dispose();
+                                Cimg.Dispose();
                                 // The popup menu keeps its drawing position as two separate X and
                                 // Y values, not as a point.
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.PopMenu)o.configObject).Menu_Position_X,((ConfigInput.PopMenu)o.configObject).Menu_Position_Y);
@@ -337,8 +343,11 @@ namespace SelbeZo.AreaPoint
                             FileName = Globel.PrjFilePath + "//DD_SET//" + FileName;
                             if (File.Exists(FileName))
                             {
-                                Bitmap Cimg = KiResizeImage(new Bitmap(FileName), Globel.Width, Globel.Height);
+                                Bitmap Src = new Bitmap(FileName);
+                                Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
                                 Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Src.Dispose();
+                                Cimg.Dispose();
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.RtcInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.RtcInput)o.configObject).Area_KB_Positon.Y);
                                 drawCanvas1.CutBmp = CutImg;
                                 drawCanvas1.Refresh();
@@ -363,8 +372,11 @@ namespace SelbeZo.AreaPoint
                             FileName = Globel.PrjFilePath + "//DD_SET//" + FileName;
                             if (File.Exists(FileName))
                             {
-                                Bitmap Cimg = KiResizeImage(new Bitmap(FileName), Globel.Width, Globel.Height);
+                                Bitmap Src = new Bitmap(FileName);
+                                Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
                                 Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Src.Dispose();
+                                Cimg.Dispose();
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.TextInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.TextInput)o.configObject).Area_KB_Positon.Y);
                                 drawCanvas1.CutBmp = CutImg;
                                 drawCanvas1.Refresh();
@@ -388,8 +400,11 @@ namespace SelbeZo.AreaPoint
                             FileName = Globel.PrjFilePath + "//DD_SET//" + FileName;
                             if (File.Exists(FileName))
                             {
-                                Bitmap Cimg = KiResizeImage(new Bitmap(FileName), Globel.Width, Globel.Height);
+                                Bitmap Src = new Bitmap(FileName);
+                                Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
                                 Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Src.Dispose();
+                                Cimg.Dispose();
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.GBKInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.GBKInput)o.configObject).Area_KB_Positon.Y);
                                 drawCanvas1.CutBmp = CutImg;
                                 drawCanvas1.Refresh();

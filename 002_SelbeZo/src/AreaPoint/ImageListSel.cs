@@ -49,6 +49,7 @@ namespace SelbeZo.AreaPoint
 
         static void InitData()
         {
+            if (IgList != null) IgList.Dispose();
             IgList = new ImageList();
             Items = new List<ListViewItem>();
             IgList.ImageSize = new System.Drawing.Size(100, 100);
@@ -61,15 +62,17 @@ namespace SelbeZo.AreaPoint
                 foreach (DataGridViewRow row in ImageSource)
                 {
                     // An exception stops work on that row only, and the loop goes on with the next
-                    // row.
+                    // row. The item is added after its picture, so a row that fails gets no item and
+                    // each item's image index is its own picture's.
                     try
                     {
                         fn = row.Cells[0].Value.ToString();
                         item = new ListViewItem(fn, i);
-                        Items.Add(item);
                         fn = GetPicture(int.Parse(fn));
-                        bt = new System.Drawing.Bitmap(fn);
+                        // The picture is copied, so its file is closed at once.
+                        using (System.Drawing.Bitmap file = new System.Drawing.Bitmap(fn)) bt = new System.Drawing.Bitmap(file);
                         IgList.Images.Add(bt);
+                        Items.Add(item);
                         i += 1;
                     }
                     catch (Exception)
@@ -88,7 +91,7 @@ namespace SelbeZo.AreaPoint
                 return "";
             for (int i = 0; i < imageSource.Count; i++)
             {
-                if (index == Convert.ToInt16(imageSource[i].Cells[0].Value.ToString()))
+                if (index == Convert.ToInt32(imageSource[i].Cells[0].Value.ToString()))
                 {
                     ss = imageSource[i].Cells[1].Value.ToString();
                     break;

@@ -20,6 +20,7 @@ namespace SelbeZo.ConfigInput
         /// dropped.
         /// </summary>
         public void OpenFile() {
+            curRow = 0;
             book = new HSSFWorkbook();
             DocumentSummaryInformation dsi = PropertySetFactory.CreateDocumentSummaryInformation(); dsi.Company = "Example Company"; book.DocumentSummaryInformation = dsi;
             SummaryInformation si = PropertySetFactory.CreateSummaryInformation(); si.Subject = "VAR"; book.SummaryInformation = si;

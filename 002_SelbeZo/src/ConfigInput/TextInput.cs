@@ -179,7 +179,9 @@ namespace SelbeZo.ConfigInput
                 TextColor = DisColor.ToString("X4");
                 // FEorFD, Scan_Return_Mode and DISPLAY_EN may be absent from older saved data. A
                 // missing key throws, which is caught here, and the values already set stay in
-                // place.
+                // place: the new-control defaults for the first two.
+                FEorFD = true;
+                Scan_Return_Mode = 0x55;
                 try
                 {
                     FEorFD = (Boolean)info.GetValue("FEorFD", typeof(Boolean));

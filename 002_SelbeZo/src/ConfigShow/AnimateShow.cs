@@ -281,10 +281,11 @@ namespace SelbeZo.ConfigShow
             this.Icon_Start = (UInt16)((bt[20] << 8) + bt[21]);
             this.Icon_End = (UInt16)((bt[22] << 8) + bt[23]);
             this.Icon_lib = bt[24];
-            // Any .ico whose name starts with the library digits matches, and the first one
-            // returned is used. If nothing matches, ICOFileName stays as it was. A missing DD_SET
-            // folder throws.
+            // Any .ico whose name starts with the library digits, and no further digit, matches,
+            // and the first one returned is used. If nothing matches, ICOFileName stays as it
+            // was. A missing DD_SET folder throws.
             var get = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString()+"*.ico");
+            get = Array.FindAll(get, f => !char.IsDigit(System.IO.Path.GetFileName(f)[Icon_lib.ToString().Length]));
             if (get.Length > 0)
             {
                 this.ICOFileName = System.IO.Path.GetFileName(get[0]);

@@ -325,9 +325,10 @@ namespace SelbeZo.ConfigShow
             Var_Position = pot;
             Icon0 = (ushort)((bt[12] << 8) + bt[13]);
             Icon_lib = bt[14];
-            // The first .ico file whose name starts with the library number is taken. If none
-            // matches, ICOFileName is left as it was.
+            // The first .ico file whose name starts with the library number, and no further
+            // digit, is taken. If none matches, ICOFileName is left as it was.
             string[] fName = Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
+            fName = Array.FindAll(fName, f => !char.IsDigit(Path.GetFileName(f)[Icon_lib.ToString().Length]));
 
             if (fName.Length > 0)
             {

@@ -379,6 +379,8 @@ namespace SelbeZo.ConfigShow
             Icon_lib = bt[30];
             //搜索图标库目录 Icon_lib+“*.ico”文件并引用  
             string[] FiCons = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
+            // 库号后面还有数字的是别的库（2 不取 23）
+            FiCons = Array.FindAll(FiCons, f => !char.IsDigit(Path.GetFileName(f)[Icon_lib.ToString().Length]));
             // If no file matches, ICOFileName keeps its previous value.
             if (FiCons.Length > 0)
             {

@@ -452,9 +452,10 @@ namespace SelbeZo.ConfigShow
 			VP_Mode = bt[20+6];
 			Icon_lib = bt[21+6];
 
-            // Takes the first .ico file in DD_SET whose name starts with Icon_lib in decimal. If
-            // none matches, ICOFileName keeps its previous value.
+            // Takes the first .ico file in DD_SET whose name starts with Icon_lib in decimal and
+            // no further digit. If none matches, ICOFileName keeps its previous value.
             string[] Str_Ags = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
+            Str_Ags = Array.FindAll(Str_Ags, f => !char.IsDigit(System.IO.Path.GetFileName(f)[Icon_lib.ToString().Length]));
             if (Str_Ags.Length > 0)
             {
                 ICOFileName = System.IO.Path.GetFileName(Str_Ags[0]);

@@ -246,10 +246,11 @@ namespace SelbeZo.ConfigShow
             Icon_Max = (ushort)((bt[18] << 8) + bt[19]);
             Icon_lib = (byte)bt[20];
             // Finds a file in the project's DD_SET folder whose name starts with the library
-            // number and keeps the first match. Library 5, for example, matches both "5a.ico" and
+            // number and keeps the first match. Library 5, for example, matches "5a.ico" but not
             // "51.ico". If nothing matches, ICOFileName keeps its previous value.
             // Directory.GetFiles throws if the folder does not exist.
             string[] files = Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
+            files = Array.FindAll(files, f => !char.IsDigit(Path.GetFileName(f)[Icon_lib.ToString().Length]));
             if (files.Length > 0)
             {
                 ICOFileName = System.IO.Path.GetFileName(files[0]);

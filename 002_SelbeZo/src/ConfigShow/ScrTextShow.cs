@@ -90,6 +90,9 @@ namespace SelbeZo.ConfigShow
             this.FRolling_Mode = (byte)info.GetByte("Rolling_Mode");
             this.FRolling_Dis = (byte)info.GetByte("Rolling_Dis");
             this.Adjust_Mode = (byte)info.GetByte("Alignment");
+            // The text length is not stored under its own key; DataLen, which the base restores,
+            // holds it.
+            this.FText_Length = (ushort)this.DataLen;
         }
 
         private string _TextColor;
@@ -496,6 +499,7 @@ namespace SelbeZo.ConfigShow
             tn.VarDescAddress = this.VarDescAddress;
             tn.DataConfig = this.DataConfig;
             tn.DataLen = this.DataLen;
+            tn.FText_Length = this.FText_Length;
             tn.Var_Name = this.Var_Name;
             return tn;
         }
@@ -520,6 +524,7 @@ namespace SelbeZo.ConfigShow
             tn.Text_Start = this.Text_Start;
             tn.Var_Point = this.Var_Point;
             tn.Var_Position = this.Var_Position;
+            tn.Ver_Dis = this.Ver_Dis;
             tn.Var_MS = this.Var_MS;
             tn.ICOFileName = this.ICOFileName;
             tn.Rolling_Dis = this.FRolling_Dis;
@@ -533,6 +538,7 @@ namespace SelbeZo.ConfigShow
             tn.VarStrPoint = VarAdder;
             tn.DataConfig = this.DataConfig;
             tn.DataLen = this.DataLen;
+            tn.FText_Length = this.FText_Length;
             tn.Var_Name = this.Var_Name;
             return tn;
         }

@@ -68,8 +68,8 @@ namespace SelbeZo.ConfigShow
         }
         /// <summary>
         /// Fields are read in order inside one try block. A missing field silently stops the
-        /// reading, so later fields keep their defaults. VarStrPoint is rebuilt only when every
-        /// field was read.
+        /// reading, so later fields keep their defaults. VarStrPoint is rebuilt from Var_Point
+        /// either way.
         /// </summary>
         public SliderShow(SerializationInfo info, StreamingContext context)
             : base(info, context)
@@ -89,10 +89,10 @@ namespace SelbeZo.ConfigShow
                 this.Icon_Mod = info.GetByte("Icon_Mod");
                 this.Mode = info.GetByte("Mode");
                 this.VP_Mod = info.GetByte("VP_Mod");
-                VarStrPoint = Var_Point.ToString("X4");
             }
             catch
             { }
+            VarStrPoint = Var_Point.ToString("X4");
 
         }
 
@@ -435,10 +435,11 @@ namespace SelbeZo.ConfigShow
             X_Adj = bt[20];
             Mode = bt[21];
             Icon_lib = bt[22];
-            // The pattern matches any icon whose name starts with the Icon_lib digits, so 2 also
-            // matches files beginning with 23. The first match is used. GetFiles throws if the
-            // DD_SET folder does not exist.
+            // The pattern matches any icon whose name starts with the Icon_lib digits; names with
+            // a further digit (23 for 2) belong to another library and are dropped. The first
+            // match is used. GetFiles throws if the DD_SET folder does not exist.
             string[] str = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
+            str = Array.FindAll(str, f => !char.IsDigit(Path.GetFileName(f)[Icon_lib.ToString().Length]));
             if (str.Length > 0)
             {
                 this.ICOFileName = Path.GetFileName(str[0]);

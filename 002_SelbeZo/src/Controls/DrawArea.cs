@@ -276,12 +276,12 @@ namespace SelbeZo.Controls
                 DrawRectangle DrObj = (DrawRectangle)Obj;
 
                 // f13Type below 100 marks input objects, whose bytes go into the first half. A
-                // block is written only while the running offset is below 4800.
+                // block is written only when it ends at or before 4800.
                 if (DrObj.f13Type < 100)
                 {
                     ((IPositionFace)(DrObj.ConfigObject)).SetPosition(DrObj.Rectangle);
                     byte[] bt = ((InputBase)DrObj.ConfigObject).GetByte();
-                    if (offet < 4800)
+                    if (offet + bt.Length <= 4800)
                     {
                         bt.CopyTo(TouchData, offet);
                         offet += bt.Length;
@@ -337,6 +337,7 @@ namespace SelbeZo.Controls
                             Marshal.FreeHGlobal(cds.lpData);
                         }
                     }
+                    foreach (Process p in altPro) p.Dispose();
                 }
 
             }
@@ -453,6 +454,7 @@ namespace SelbeZo.Controls
             set
             {
                 picturePath = value;
+                if (Picture != null) { Picture.Dispose(); Picture = null; }
                 // A null or empty path clears the picture. A path to a missing file also clears
                 // it.
                 if (value != null && value != "")
@@ -555,7 +557,7 @@ namespace SelbeZo.Controls
         /// </summary>
         private void DrawArea_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            Rectangle ComponentRect = new Rectangle(0, 0, document.Width, document.Height);
+            Rectangle ComponentRect = document == null ? Rectangle.Empty : new Rectangle(0, 0, document.Width, document.Height);
             SolidBrush myBrush = new SolidBrush(backColor);
             e.Graphics.FillRectangle(myBrush, ComponentRect);
             if (Picture != null)
@@ -574,6 +576,7 @@ namespace SelbeZo.Controls
 
             DrawNetSelection(e.Graphics);
             myBrush.Dispose();
+            p1.Dispose();
 
 
         }
@@ -595,7 +598,7 @@ namespace SelbeZo.Controls
                 // With RightCancel equal to 1, a right click returns to the pointer tool.
                 if (Globel.RightCancel == 1) ActiveTool = new ToolPointer();
 
-                OnContextMenu(e);
+                OnContextMenu(GetScaledMouseEvent(e));
             }
         }
 
@@ -672,6 +675,7 @@ namespace SelbeZo.Controls
 
                     }
                     catch { return; }
+                    finally { bit.Dispose(); g.Dispose(); }
 
                     // Reduces the colour to 16-bit 5-6-5 form. cL holds the five red bits and the
                     // top three green bits and is printed first; cH holds the low three green bits

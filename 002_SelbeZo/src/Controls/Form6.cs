@@ -115,6 +115,7 @@ namespace SelbeZo.Controls
                 // The keyboard display position is stored as the top-left corner in "x,y" text.
                 this.Key_disPosition.Text = rect.Left.ToString() + "," + rect.Top.ToString();
             }
+            window.Dispose();
         }
 
         private void button22_Click(object sender, EventArgs e)
@@ -156,6 +157,7 @@ namespace SelbeZo.Controls
                 this.KeyArea_1.Text = (this.Fimgview.AreaRG.Left.ToString() + "," + this.Fimgview.AreaRG.Top.ToString());
                 this.KeyArea_2.Text = (this.Fimgview.AreaRG.Right.ToString() + "," + this.Fimgview.AreaRG.Bottom.ToString());
             }
+            this.Fimgview.Dispose();
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -169,6 +171,7 @@ namespace SelbeZo.Controls
             {
                 this.Ed_Varms.Text = this.FPageSet.SelParam.ParamMS.ToString();
             }
+            this.FPageSet.Dispose();
         }
 
         private void button3_Click(object sender, EventArgs e)
@@ -187,6 +190,7 @@ namespace SelbeZo.Controls
                 // are X+Width and Y+Height, so a rect at (10,20) sized 30×40 gives "40,60".
                 this.tb_DisPosition.Text = (rect.Right.ToString() + "," + rect.Bottom.ToString());
             }
+            window.Dispose();
         }
 
         private void button4_Click(object sender, EventArgs e)
@@ -225,6 +229,7 @@ namespace SelbeZo.Controls
                 // checkBox2. If the value is unchanged, the box keeps the state set above.
                 this.numericUpDown10.Value = no;
             }
+            this.Fimgview.Dispose();
         }
 
         private void button6_Click(object sender, EventArgs e)
@@ -251,6 +256,7 @@ namespace SelbeZo.Controls
                 // checkNext.
                 this.numericNext.Value = no;
             }
+            this.Fimgview.Dispose();
         }
 
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
@@ -1037,7 +1043,9 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
                     {
+                        Image old = this.pictureBox1.Image;
                         this.pictureBox1.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
+                        if (old != null) old.Dispose();
                     }
                     else
                     {
@@ -1078,7 +1086,9 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
                     {
+                        Image old = this.pictureBox4.Image;
                         this.pictureBox4.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
+                        if (old != null) old.Dispose();
                     }
                 }
                 else
@@ -1134,7 +1144,9 @@ namespace SelbeZo.Controls
                 {
                     if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
                     {
+                        Image old = this.pictureNext.Image;
                         this.pictureNext.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
+                        if (old != null) old.Dispose();
                     }
                 }
                 else

@@ -26,6 +26,7 @@ namespace SelbeZo.Controls
         private int _RulerMargin = 20;
         private int _MaxLength = 30;
         private IContainer components = null;
+        private static readonly Font LabelFont = new Font("Arial", 7);
 
         public Ruler()
         {
@@ -145,7 +146,6 @@ namespace SelbeZo.Controls
         void PaintH(PaintEventArgs e)
         {
             int maxLength = MaxLength;
-            base.OnPaint(e);
             // Pixels per major mark is Scale * zoom * dpi, rounded once, and it spaces the quarter
             // ticks. For example, 37.8 rounds to 38, so the ticks after i = 10 start at 380 +
             // RulerMargin.
@@ -169,17 +169,17 @@ namespace SelbeZo.Controls
                     float l3 = (i2 + 0.75f) * low_step + RulerMargin;
                     // The half tick is 4 pixels tall and the quarter ticks 2, centred on the
                     // middle line.
-                    e.Graphics.DrawLine(new Pen(Color.Black), l1, Height / 2 - 1, l1, Height / 2 + 1);
-                    e.Graphics.DrawLine(new Pen(Color.Black), l2, Height / 2 - 2, l2, Height / 2 + 2);
-                    e.Graphics.DrawLine(new Pen(Color.Black), l3, Height / 2 - 1, l3, Height / 2 + 1);
+                    e.Graphics.DrawLine(Pens.Black, l1, Height / 2 - 1, l1, Height / 2 + 1);
+                    e.Graphics.DrawLine(Pens.Black, l2, Height / 2 - 2, l2, Height / 2 + 2);
+                    e.Graphics.DrawLine(Pens.Black, l3, Height / 2 - 1, l3, Height / 2 + 1);
                 }
                 // Zero is not labelled; numbering starts at the first mark after the margin.
                 if (i != 0)
                 {
-                    SizeF sz = e.Graphics.MeasureString(i.ToString(), new Font("Arial", 7));
+                    SizeF sz = e.Graphics.MeasureString(i.ToString(), LabelFont);
                     float x = pos - sz.ToSize().Width / 2;
                     float y = Height / 2 - sz.ToSize().Height / 2;
-                    e.Graphics.DrawString(i.ToString(), new Font("Arial", 7), Brushes.Black, x, y);
+                    e.Graphics.DrawString(i.ToString(), LabelFont, Brushes.Black, x, y);
                 }
             }
         }
@@ -202,19 +202,19 @@ namespace SelbeZo.Controls
                     float l1 = (i2 + 0.25f) * low_step + RulerMargin;
                     float l2 = (i2 + 0.5f) * low_step + RulerMargin;
                     float l3 = (i2 + 0.75f) * low_step + RulerMargin;
-                    e.Graphics.DrawLine(new Pen(Color.Black), Width / 2 - 1, l1, Width / 2 + 1, l1);
-                    e.Graphics.DrawLine(new Pen(Color.Black), Width / 2 - 2, l2, Width / 2 + 2, l2);
-                    e.Graphics.DrawLine(new Pen(Color.Black), Width / 2 - 1, l3, Width / 2 + 1, l3);
+                    e.Graphics.DrawLine(Pens.Black, Width / 2 - 1, l1, Width / 2 + 1, l1);
+                    e.Graphics.DrawLine(Pens.Black, Width / 2 - 2, l2, Width / 2 + 2, l2);
+                    e.Graphics.DrawLine(Pens.Black, Width / 2 - 1, l3, Width / 2 + 1, l3);
                 }
                 if (i != 0)
                 {
-                    SizeF sz = e.Graphics.MeasureString(i.ToString(), new Font("Arial", 7));
+                    SizeF sz = e.Graphics.MeasureString(i.ToString(), LabelFont);
                     // Here x holds the vertical offset and y the horizontal one. They are passed
                     // swapped to DrawString, so the label centres on pos down the ruler and on the
                     // middle across it.
                     float x = pos - sz.ToSize().Height / 2;
                     float y = Width / 2 - sz.ToSize().Width / 2;
-                    e.Graphics.DrawString(i.ToString(), new Font("Arial", 7), Brushes.Black, y, x);
+                    e.Graphics.DrawString(i.ToString(), LabelFont, Brushes.Black, y, x);
                 }
             }
         }

@@ -633,8 +633,9 @@ namespace SelbeZo.Controls
                         this.currentDocument = DocumentManager.Load(this.filepath + @"\HMI_Designer.tft");
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                     this.currentDocument = new Document();
                     this.currentDocument.filename = "";
                     this.CloseDocument();
@@ -679,6 +680,7 @@ namespace SelbeZo.Controls
             dialog.Filter = "文件 HMI_Designer (*.hmi)|*.hmi";
             dialog.InitialDirectory = this.filepath;
             dialog.InitialDirectory = Application.StartupPath + @"\Documents";
+            using (dialog)
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // oldRow is reset before closing, so row tracking in the picture list starts again
@@ -708,8 +710,9 @@ namespace SelbeZo.Controls
                         this.SetFileAttributes(this.filepath + @"\HMI_Designer.tft");
                         this.currentDocument = DocumentManager.Load(this.filepath + @"\HMI_Designer.tft");
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                         this.currentDocument = new Document();
                         this.currentDocument.filename = "";
                         this.CloseDocument();

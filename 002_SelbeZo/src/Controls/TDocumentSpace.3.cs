@@ -29,6 +29,7 @@ namespace SelbeZo.Controls
                 Globel.ReadCom = false;
                 frmTextA1.filepath = this.filepath;
                 frmTextA1.ShowDialog();
+                frmTextA1.Dispose();
             }
         }
 
@@ -140,6 +141,7 @@ namespace SelbeZo.Controls
             fileName = System.IO.Path.ChangeExtension(fileName, ".bmp");
             Graphics gp = Graphics.FromImage(img);
             gp.DrawImage(bitmap, new Point(0, 0));
+            gp.Dispose();
             using (FileStream output = File.Create(Savepath + "\\" + fileName)) img.Save(output, ImageFormat.Bmp);
             bitmap.Dispose();
             img.Dispose();
@@ -150,13 +152,13 @@ namespace SelbeZo.Controls
         {
             int i = 0;
             SelbeZo.Core.Document doc;
-            short num;
+            int num;
             // Every screen must pass ValidCheck before anything is copied. The first failing
             // screen aborts the save, and the files already in the target are left untouched.
             while (i < m_taskList.dgvPictureList.Rows.Count)
             {
                 doc = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
-                num = Convert.ToInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                num = Convert.ToInt32(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
                 bool flag = !this.ValidCheck(doc, num);
                 if (flag)
                 {

@@ -17,7 +17,7 @@ namespace SelbeZo.Controls
         /// <summary>
         /// 画面的控件要放得进为它写的记录：14 号文件每个画面只有 Globel.VarCount 个 32 字节记录
         /// </summary>
-        private bool ValidCheck(Document doc, short pageNo)
+        private bool ValidCheck(Document doc, int pageNo)
         {
             int shows = 0;
             foreach (DrawObject o in doc.Items)

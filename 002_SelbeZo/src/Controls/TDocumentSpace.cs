@@ -134,10 +134,9 @@ namespace SelbeZo.Controls
                 {
                     (rect.ConfigObject as SelbeZo.ConfigInput.IPositionFace).SetPosition(rect.Rectangle);
                     byte[] inputData = ((SelbeZo.ConfigInput.InputBase)rect.ConfigObject).GetByte();
-                    // The bound is checked only before a copy, so a record that starts below 4800
-                    // but runs past it spills into the display half; with two 3000-byte records
-                    // the second is written at 3000..5999.
-                    if (touchPos < 4800)
+                    // A record is written only when it ends at or before 4800, so none spills into
+                    // the display half.
+                    if (touchPos + inputData.Length <= 4800)
                     {
                         inputData.CopyTo(TouchData, touchPos);
                         touchPos += inputData.Length;
@@ -148,9 +147,8 @@ namespace SelbeZo.Controls
                     (rect.ConfigObject as SelbeZo.ConfigInput.IPositionFace).SetPosition(rect.Rectangle);
                     SelbeZo.ConfigShow.ShowBase showObject = (SelbeZo.ConfigShow.ShowBase)rect.ConfigObject;
                     showObject.GetData();
-                    // The same pre-copy check applies at 9600: a display record starting below
-                    // 9600 whose data runs past the end of TouchData makes CopyTo throw, and the
-                    // clipboard is left holding only the objects cloned so far.
+                    // Display records are 32 bytes and the display half holds 150 of them, so a
+                    // record that starts below 9600 ends at or before it.
                     if (showPos < 9600)
                     {
                         int length = showObject.Data.Length;
@@ -165,9 +163,7 @@ namespace SelbeZo.Controls
             }
 
             Process[] processes = Process.GetProcesses();
-            // The loop bound is Length - 1, so the last process returned by GetProcesses is never
-            // examined.
-            for (int i = 0; i < processes.Length - 1; i++)
+            for (int i = 0; i < processes.Length; i++)
             {
                 Process proc = processes[i];
                 if (proc.MainWindowTitle.ToUpper() == "SGUS" && proc.MainWindowHandle.ToInt32() != 0)
@@ -189,6 +185,7 @@ namespace SelbeZo.Controls
                         System.Runtime.InteropServices.Marshal.FreeHGlobal(copyData.lpData);
                     }
                 }
+                processes[i].Dispose();
             }
         }
 
@@ -333,11 +330,11 @@ namespace SelbeZo.Controls
                  tabPage4_SizeChanged(null, null);
 
              }
-             catch
+             catch (Exception ex)
              {
-             
-                 // Any failure while creating the project is swallowed; the page-list handler is
-                 // still attached so the grid keeps responding.
+                 MessageBox.Show(ex.Message);
+                 // After a failure while creating the project the page-list handler is still
+                 // attached, so the grid keeps responding.
                  m_taskList.dgvPictureList.SelectionChanged += new EventHandler(dgvPictureList_SelectionChanged);
 
              } 

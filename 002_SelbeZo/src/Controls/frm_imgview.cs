@@ -162,8 +162,10 @@ namespace SelbeZo.Controls
             if (window.ShowDialog() == DialogResult.Yes)
             {
                 this.AreaRG = window.Rect;
+                window.Dispose();
                 return true;
             }
+            window.Dispose();
             return false;
         }
     }

@@ -624,7 +624,7 @@ namespace SelbeZo.Core
                 try
                 {
                    
-                    if (this.FristSelection.GetClassName() == "SelbeZo.Objects.DrawRectangle")
+                    if (_items.DrawTarget.GetClassName() == "SelbeZo.Objects.DrawRectangle")
                     {
                         DrawObject zt;
                         Rectangle Rmain = ((DrawRectangle)_items.DrawTarget).Rectangle;
@@ -659,7 +659,7 @@ namespace SelbeZo.Core
                 Point sourcePoint;
                 try
                 {
-                    if (this.FristSelection.GetClassName() == "SelbeZo.Objects.DrawRectangle")
+                    if (_items.DrawTarget.GetClassName() == "SelbeZo.Objects.DrawRectangle")
                     {
                         DrawObject zt;
                         Rectangle Rmain = ((DrawRectangle)_items.DrawTarget).Rectangle;

@@ -56,7 +56,7 @@ namespace SelbeZo.Printing
         /// </summary>
         private Cell GetCellFromPoint(int x, int y)
         {
-            if (PrintEngine.Count == 0) return null;
+            if (PrintEngine == null || PrintEngine.Count == 0) return null;
             for (int z = currentPage * PrintEngine.DocumentsPerPage; z < (currentPage + 1) * PrintEngine.DocumentsPerPage; z++)
             {
                 if (z >= PrintEngine.Count) return null;
@@ -68,7 +68,7 @@ namespace SelbeZo.Printing
 
         void pCells_Paint(object sender, PaintEventArgs e)
         {
-            if (PrintEngine == null || (PrintEngine.Format==null && PrintEngine.Columns==0) || PrintEngine.Rows==0) return;
+            if (PrintEngine == null || (PrintEngine.Format==null || PrintEngine.Columns==0) || PrintEngine.Rows==0) return;
             // Pixels per millimetre at 96 DPI, about 3.78.
             double z = 96 / 25.4;
             double sInc = 0.96;
@@ -93,7 +93,7 @@ namespace SelbeZo.Printing
             r.Y = Convert.ToInt32(r.Y * zoomFactorY * z);
             r.Height = cellHeight * PrintEngine.Rows;
             r.Width = cellWidth * PrintEngine.Columns;
-            e.Graphics.DrawRectangle(new Pen(Brushes.Gray), r);
+            e.Graphics.DrawRectangle(Pens.Gray, r);
             // The page outline is drawn even when there are no cells.
             if (PrintEngine.Count == 0) return;
             for (int l = currentPage * PrintEngine.DocumentsPerPage; l < (currentPage + 1) * PrintEngine.DocumentsPerPage; l++)
@@ -108,18 +108,18 @@ namespace SelbeZo.Printing
         /// </summary>
         internal void Redraw()
         {
-            pCells_Paint(pCells, new PaintEventArgs(pCells.CreateGraphics(), pCells.ClientRectangle));
+            using (Graphics g = pCells.CreateGraphics()) pCells_Paint(pCells, new PaintEventArgs(g, pCells.ClientRectangle));
             pCells.Refresh();
         }
 
         private void DrawCell(PaintEventArgs e, Cell cell)
         {
             Rectangle d = RectFromCell(cell);
-            e.Graphics.DrawRectangle(new Pen(Brushes.Gray), d);
+            e.Graphics.DrawRectangle(Pens.Gray, d);
             if (cell.Selected)
             {
                 // Inset by one pixel so the gray border stays visible around a selected cell.
-                e.Graphics.FillRectangle(new SolidBrush(Color.Blue), new Rectangle(d.X + 1, d.Y + 1, d.Width - 1, d.Height - 1));
+                e.Graphics.FillRectangle(Brushes.Blue, new Rectangle(d.X + 1, d.Y + 1, d.Width - 1, d.Height - 1));
             }
         }
 
@@ -130,10 +130,9 @@ namespace SelbeZo.Printing
         private Rectangle RectFromCell(Cell cell)
         {
             Rectangle r=new Rectangle();
-            // Separators are scaled by 96/25.4 again here, on top of the scaling already done in
-            // pCells_Paint.
-            r.X = cell.Column * (cellWidth + Convert.ToInt32(colsSep * 96 / 25.4)) + Convert.ToInt32(PrintEngine.Format.PrintableArea.X * 96 / 25.4 * zoomFactorX);
-            r.Y = cell.Row * (cellHeight + Convert.ToInt32(rowsSep * 96 / 25.4)) + Convert.ToInt32(PrintEngine.Format.PrintableArea.Y * 96 / 25.4 * zoomFactorY);
+            // Separators are already in panel pixels, scaled in pCells_Paint.
+            r.X = cell.Column * (cellWidth + colsSep) + Convert.ToInt32(PrintEngine.Format.PrintableArea.X * 96 / 25.4 * zoomFactorX);
+            r.Y = cell.Row * (cellHeight + rowsSep) + Convert.ToInt32(PrintEngine.Format.PrintableArea.Y * 96 / 25.4 * zoomFactorY);
             r.Width = cellWidth;
             r.Height = cellHeight;
             return r;
@@ -147,9 +146,11 @@ namespace SelbeZo.Printing
             }
             set
             {
-                // Subscribes to the new engine only; a previous engine keeps its handler.
+                // A previous engine's handler is removed, so only the new engine resets the pages.
                 if (_printEngine!=value)
                 {
+                    if (_printEngine!=null)
+                        _printEngine.ParametersChanged -= new EventHandler(_printEngine_ParametersChanged);
                     _printEngine = value;
                     if (_printEngine!=null)
                         _printEngine.ParametersChanged += new EventHandler(_printEngine_ParametersChanged);

@@ -55,6 +55,8 @@ namespace SelbeZo.Tools
             if (OnClick==true)
             {
                 int count = drawArea.Document.Items.Count;
+                // A card kept from an earlier release off it is dropped, so only this press counts.
+                o1 = null;
                 
                 for (int i = 0; i < count; i++)
                 {
@@ -326,8 +328,8 @@ namespace SelbeZo.Tools
                         
                         o1.SetSelectedState(true);
                         ((DrawRectangle)o1).Cutimage = false;
-                        // o1 is cleared only when released on the card, so a release elsewhere
-                        // keeps it as the tracked card.
+                        // o1 is cleared here only when released on the card; a release elsewhere
+                        // keeps it as the tracked card until the next press.
                         o1 = null;
                         drawArea.Refresh();
                     }

@@ -36,12 +36,11 @@ namespace SelbeZo.Objects.Editors
             { 
                 _text = value; 
                 this.tbColor.Text = _text;
-                // ValueChanged fires before the text is re-parsed, so handlers still see the
-                // previous Color.
-                this.OnValueChanged(this, System.EventArgs.Empty);
                 // The handler never reads sender or e. Text that does not parse as hex, such as
                 // empty text, leaves Color unchanged.
                 tbColor_Validating(null,null) ;
+                // ValueChanged fires after the text is re-parsed, so handlers see the new Color.
+                this.OnValueChanged(this, System.EventArgs.Empty);
 
             }
         }
@@ -76,7 +75,7 @@ namespace SelbeZo.Objects.Editors
 
         private void btChangeColor_Click(object sender, System.EventArgs e)
         {
-            this.colorDialog1.Color = btChangeColor.BackColor;
+            this.colorDialog1.Color = Color;
             if (colorDialog1.ShowDialog() == DialogResult.OK )
             {
                 Color = colorDialog1.Color;
@@ -119,6 +118,8 @@ namespace SelbeZo.Objects.Editors
             pen.Color = Color.Gray;
             e.Graphics.DrawLine(pen, r.X + r.Width, r.Y + r.Height, r.X + r.Width, r.Y);
             e.Graphics.DrawLine(pen, r.X + r.Width, r.Y + r.Height, r.X, r.Y + r.Height);
+            br.Dispose();
+            pen.Dispose();
 
         }
 
@@ -158,8 +159,8 @@ namespace SelbeZo.Objects.Editors
         private void tbColor_TextChanged(object sender, System.EventArgs e)
         {
             // Every keystroke goes through the Text setter, so each partial entry is parsed at
-            // once.
-            Text = tbColor.Text;
+            // once. The setter's own assignment of the same text does not enter it again.
+            if (Text != tbColor.Text) Text = tbColor.Text;
         }
 
         private void ColorEditor_Load(object sender, System.EventArgs e)

@@ -44,9 +44,9 @@ namespace SelbeZo.Objects.Editors
 
 		private void tbSize_TextChanged(object sender, System.EventArgs e)
 		{
-			// Matches any single digit, so only text with no digit is trimmed. Each trim raises
-			// TextChanged again until a digit remains or the box is empty.
-			Regex myRegx = new Regex("[0-9]");
+			// Matches digits only, so text with any other character is trimmed. Each trim raises
+			// TextChanged again until only digits remain or the box is empty.
+			Regex myRegx = new Regex("^[0-9]+$");
 			if(!myRegx.IsMatch(tbSize.Text))
 			{
 				if (tbSize.Text.Length > 0)
