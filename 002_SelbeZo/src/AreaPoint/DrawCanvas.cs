@@ -187,7 +187,7 @@ namespace SelbeZo.AreaPoint
                 if (this.Capture)
                 {
                     // The corner dragged to may lie up or left of mp; the rectangle spans both.
-                    this.Rect = new Rectangle(Math.Min(mp.X, lastPoint.X), Math.Min(mp.Y, lastPoint.Y), Math.Abs(lastPoint.X - mp.X), Math.Abs(lastPoint.Y - mp.Y));
+                    this.Rect = SelbeZo.Objects.DrawRectangle.GetNormalizedRectangle(mp, lastPoint);
                     this.OnRectChanged();
                     this.Refresh();
                 }
