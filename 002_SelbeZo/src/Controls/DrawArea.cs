@@ -292,7 +292,7 @@ namespace SelbeZo.Controls
 
                 if (!(DrObj.f13Type < 100))
                 {
-                    ((SelbeZo.ConfigInput.IPositionFace)(((SelbeZo.Objects.DrawRectangle)(DrObj)).ConfigObject)).SetPosition(DrObj.Rectangle);
+                    ((SelbeZo.ConfigInput.IPositionFace)(DrObj.ConfigObject)).SetPosition(DrObj.Rectangle);
                     ((ShowBase)DrObj.ConfigObject).GetData();
                     // GetData must run before Data is read, because it fills Data with the current
                     // settings. Display blocks are written only while the offset is below 9600.

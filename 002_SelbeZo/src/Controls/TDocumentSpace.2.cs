@@ -132,8 +132,7 @@ namespace SelbeZo.Controls
                                     // Touch elements show their area as "left,top,right,bottom". A
                                     // rectangle at X=10, Y=20 with Width=100 and Height=40 gives
                                     // "10,20,110,60".
-                                    object[] expressionArray1 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    text.Text = string.Concat(expressionArray1);
+                                    text.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((Form6) this.Frm_Property).FDocSpace = this;
                                     ((Form6) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -144,9 +143,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_PopMenu();
                                     ((frm_PopMenu) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj3 = ((frm_PopMenu) this.Frm_Property).Touch_area;
-                                    object[] expressionArray2 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj3.Text = string.Concat(expressionArray2);
+                                    ((frm_PopMenu) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_PopMenu) this.Frm_Property).FDocSpace = this;
                                     ((frm_PopMenu) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -157,9 +154,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_IncAdjust();
                                     ((frm_IncAdjust) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj5 = ((frm_IncAdjust) this.Frm_Property).Touch_area;
-                                    object[] expressionArray3 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj5.Text = string.Concat(expressionArray3);
+                                    ((frm_IncAdjust) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_IncAdjust) this.Frm_Property).FDocSpace = this;
                                     ((frm_IncAdjust) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -167,8 +162,8 @@ namespace SelbeZo.Controls
 
                             case 4:
                             {
-                                byte num2 = 0;
-                                byte num3 = 0;
+                                byte adjMode = 0;
+                                byte nibble = 0;
                                 if (this.Frm_Property == null)
                                 {
                                     this.Frm_Property = new frm_DragManager();
@@ -182,32 +177,30 @@ namespace SelbeZo.Controls
                                     {
                                         ((frm_DragManager) this.Frm_Property).o.configObject = new DragManager();
                                     }
-                                    num2 = ((DragManager) ((frm_DragManager) this.Frm_Property).o.configObject).Adj_Mode;
+                                    adjMode = ((DragManager) ((frm_DragManager) this.Frm_Property).o.configObject).Adj_Mode;
                                     // Adj_Mode packs two settings into one byte. The high nibble
                                     // selects comboBox1 and the low nibble selects comboBox2. For
                                     // example, 0x21 gives 2 for comboBox1 and 1 for comboBox2.
-                                    num3 = (byte) (num2 >> 4);
+                                    nibble = (byte) (adjMode >> 4);
                                     // A nibble above 2 leaves comboBox1 at the index 0 set just
                                     // before, so an out-of-range value never reaches
                                     // SelectedIndex.
-                                    if (num3 <= 2)
+                                    if (nibble <= 2)
                                     {
-                                        ((frm_DragManager) this.Frm_Property).comboBox1.SelectedIndex = num3;
+                                        ((frm_DragManager) this.Frm_Property).comboBox1.SelectedIndex = nibble;
                                     }
                                     // The shift left is cut back to a byte before the shift right,
                                     // so only the low nibble remains: (byte)(0x21 << 4) is 0x10,
                                     // and 0x10 >> 4 is 1.
-                                    num3 = (byte) (num2 << 4);
-                                    num3 >>= 4;
+                                    nibble = (byte) (adjMode << 4);
+                                    nibble >>= 4;
                                     // The same limit applies to the low nibble, which keeps
                                     // comboBox2 at index 0 when the value is above 2.
-                                    if (num3 <= 2)
+                                    if (nibble <= 2)
                                     {
-                                        ((frm_DragManager) this.Frm_Property).comboBox2.SelectedIndex = num3;
+                                        ((frm_DragManager) this.Frm_Property).comboBox2.SelectedIndex = nibble;
                                     }
-                                    TextBox obj8 = ((frm_DragManager) this.Frm_Property).Touch_area;
-                                    object[] expressionArray4 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj8.Text = string.Concat(expressionArray4);
+                                    ((frm_DragManager) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_DragManager) this.Frm_Property).FDocSpace = this;
                                     ((frm_DragManager) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -218,9 +211,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_RTCInput();
                                     ((frm_RTCInput) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj11 = ((frm_RTCInput) this.Frm_Property).Touch_area;
-                                    object[] expressionArray5 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj11.Text = string.Concat(expressionArray5);
+                                    ((frm_RTCInput) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_RTCInput) this.Frm_Property).FDocSpace = this;
                                     ((frm_RTCInput) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -232,9 +223,7 @@ namespace SelbeZo.Controls
                                     this.Frm_Property = new frm_TouchReturn();
                                     ((frm_TouchReturn) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
                                     ((frm_TouchReturn) this.Frm_Property).Text = "基础触控";
-                                    TextBox obj13 = ((frm_TouchReturn) this.Frm_Property).Touch_area;
-                                    object[] expressionArray6 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj13.Text = string.Concat(expressionArray6);
+                                    ((frm_TouchReturn) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_TouchReturn) this.Frm_Property).FDocSpace = this;
                                     ((KeyCodeReturn) ((frm_TouchReturn) this.Frm_Property).o.configObject).BaseTouch = true;
                                     ((frm_TouchReturn) this.Frm_Property).Show(this.dockPanel1);
@@ -246,9 +235,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_TouchReturn();
                                     ((frm_TouchReturn) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj15 = ((frm_TouchReturn) this.Frm_Property).Touch_area;
-                                    object[] expressionArray7 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj15.Text = string.Concat(expressionArray7);
+                                    ((frm_TouchReturn) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((KeyCodeReturn) ((frm_TouchReturn) this.Frm_Property).o.configObject).BaseTouch = false;
                                     ((frm_TouchReturn) this.Frm_Property).FDocSpace = this;
                                     ((frm_TouchReturn) this.Frm_Property).Show(this.dockPanel1);
@@ -260,9 +247,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_TextInput();
                                     ((frm_TextInput) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj17 = ((frm_TextInput) this.Frm_Property).Touch_area;
-                                    object[] expressionArray8 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj17.Text = string.Concat(expressionArray8);
+                                    ((frm_TextInput) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_TextInput) this.Frm_Property).FDocSpace = this;
                                     ((frm_TextInput) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -273,9 +258,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_GBKInput();
                                     ((frm_GBKInput) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj19 = ((frm_GBKInput) this.Frm_Property).Touch_area;
-                                    object[] expressionArray9 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj19.Text = string.Concat(expressionArray9);
+                                    ((frm_GBKInput) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_GBKInput) this.Frm_Property).FDocSpace = this;
                                     ((frm_GBKInput) this.Frm_Property).Show(this.dockPanel1);
                                 }
@@ -286,9 +269,7 @@ namespace SelbeZo.Controls
                                 {
                                     this.Frm_Property = new frm_ParamConfig();
                                     ((frm_ParamConfig) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox obj21 = ((frm_ParamConfig) this.Frm_Property).Touch_area;
-                                    object[] expressionArray10 = new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom };
-                                    obj21.Text = string.Concat(expressionArray10);
+                                    ((frm_ParamConfig) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
                                     ((frm_ParamConfig) this.Frm_Property).FDocSpace = this;
                                     ((frm_ParamConfig) this.Frm_Property).Show(this.dockPanel1);
                                 }

@@ -68,20 +68,19 @@ namespace SelbeZo.Controls
             for (int i = 0; i < m_taskList.dgvPictureList.Rows.Count; i++)
             {
                 string text = m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString();
-                ushort num = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                ushort pageNo = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
                 // Duplicate screen numbers keep the first file name. Convert.ToUInt16 throws if a
                 // cell is not a number between 0 and 65535.
-                if (!Globel.Refimglist.ContainsKey(num))
+                if (!Globel.Refimglist.ContainsKey(pageNo))
                 {
-                    Globel.Refimglist.Add(num, text);
+                    Globel.Refimglist.Add(pageNo, text);
                 }
             }
         }
 
         private void toolStripButton36_Click_1(object sender, EventArgs e)
         {
-            bool flag = this.tempeditor == null;
-            if (!flag)
+            if (this.tempeditor != null)
             {
                 this.tempeditor.ActiveTool = new ToolPointer();
             }
@@ -89,8 +88,7 @@ namespace SelbeZo.Controls
 
         public void toolStripButton39_Click(object sender, EventArgs e)
         {
-            bool flag = this.currentDocument != null;
-            if (flag)
+            if (this.currentDocument != null)
             {
                 // show messagebox and return dialog result
                 var result = MessageBox.Show("将工程保存到一个新目录下，保存方式分为正常保存和偏转90度保存\r\n \r\n 1、选择“是”，将工程按现有方式保存到新目录下\r\n 2、选择“否”，将工程下的图片按90度偏转后保存到新目录下\r\n\r\n  另存过程花费时间比较长，请耐心等待...", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
@@ -110,8 +108,8 @@ namespace SelbeZo.Controls
 
         private bool RotateImg
         {
-            get => this.kt;
-            set => this.kt = value;
+            get => this.rotateImg;
+            set => this.rotateImg = value;
         }
 
         private void picConv(string NewF, string fileName, string Savepath)
@@ -152,23 +150,21 @@ namespace SelbeZo.Controls
         {
             int i = 0;
             SelbeZo.Core.Document doc;
-            int num;
+            int pageNo;
             // Every screen must pass ValidCheck before anything is copied. The first failing
             // screen aborts the save, and the files already in the target are left untouched.
             while (i < m_taskList.dgvPictureList.Rows.Count)
             {
                 doc = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
-                num = Convert.ToInt32(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
-                bool flag = !this.ValidCheck(doc, num);
-                if (flag)
+                pageNo = Convert.ToInt32(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                if (!this.ValidCheck(doc, pageNo))
                 {
                     return false;
                 }
                 i++;
             }
-            bool flag2 = this.CheckAllAddress();
             bool result;
-            if (flag2)
+            if (this.CheckAllAddress())
             {
                 result = false;
             }
@@ -186,28 +182,24 @@ namespace SelbeZo.Controls
                     string selectedPath = folderBrowserDialog.SelectedPath;
                     string path3 = selectedPath + "\\DD_SET";
                     string path4 = selectedPath + "\\TFT";
-                    bool flag3 = !Directory.Exists(path3);
-                    if (flag3)
+                    if (!Directory.Exists(path3))
                     {
                         Directory.CreateDirectory(path3);
                     }
-                    bool flag4 = !Directory.Exists(path4);
-                    if (flag4)
+                    if (!Directory.Exists(path4))
                     {
                         Directory.CreateDirectory(path4);
                     }
                     DirectoryInfo directoryInfo = new DirectoryInfo(path);
 
                     //select data
-                    bool exists = directoryInfo.Exists;
-                    if (exists)
+                    if (directoryInfo.Exists)
                     {
                         i = 0;
                         while (i < m_taskList.dgvPictureList.RowCount)
                         {
                             string text = m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString();
-                            bool flag5 = File.Exists(path + "\\" + text);
-                            if (flag5)
+                            if (File.Exists(path + "\\" + text))
                             {
                                 // Only rows whose image file exists in the source DD_SET are
                                 // converted; missing images are skipped without any message.
@@ -228,8 +220,7 @@ namespace SelbeZo.Controls
                     {
                         // Only icon files whose numeric name is 23 or more are copied. The same
                         // rule applies to the hzk files below.
-                        bool flag6 = this.Get_DigitName(list[i].ToString()) >= 23;
-                        if (flag6)
+                        if (this.Get_DigitName(list[i].ToString()) >= 23)
                         {
                             // Overwrites existing files, so saving twice into the same folder
                             // replaces what was there earlier.
@@ -242,21 +233,18 @@ namespace SelbeZo.Controls
                     i = 0;
                     while (i < list.Count)
                     {
-                        bool flag7 = this.Get_DigitName(list[i].ToString()) >= 23;
-                        if (flag7)
+                        if (this.Get_DigitName(list[i].ToString()) >= 23)
                         {
                             File.Copy(path + "\\" + list[i].ToString(), path3 + "\\" + list[i].ToString(), true);
                         }
                         i++;
                     }
                     string path5 = path + "\\CONFIG.txt";
-                    bool flag8 = File.Exists(path5);
-                    if (flag8)
+                    if (File.Exists(path5))
                     {
                         File.Copy(path5, path3 + "\\CONFIG.txt", true);
                     }
-                    bool flag9 = File.Exists(this.documentFileName);
-                    if (flag9)
+                    if (File.Exists(this.documentFileName))
                     {
                         File.Copy(this.documentFileName, selectedPath + "\\" + Path.GetFileName(this.documentFileName), true);
                     }
@@ -272,66 +260,61 @@ namespace SelbeZo.Controls
 
         public static Color tbColor
         {
-            get => TDocumentSpace.ku;
-            set => TDocumentSpace.ku = value;
+            get => TDocumentSpace.tbColorValue;
+            set => TDocumentSpace.tbColorValue = value;
         }
 
         public void tbColor_Validating(object sender, CancelEventArgs e)
         {
-            int num = 0;
+            int rgb565 = 0;
             // Text that fails to parse as hex leaves both InShowColor and tbColor unchanged. The
             // event is never cancelled here, so focus can still leave the box.
-            bool flag = int.TryParse(((TextBox)sender).Text, NumberStyles.HexNumber, null, out num);
-            
-            if (flag)
+            if (int.TryParse(((TextBox)sender).Text, NumberStyles.HexNumber, null, out rgb565))
             {
                 // Expands a 16-bit RGB565 colour to 24-bit RGB: bits 15-11 give red, 10-5 give
                 // green, 4-0 give blue. Each channel is shifted to the top of a byte, and its low
                 // bits are then filled from its top bit.
-                byte b =(byte)(num >> 8);
+                byte red =(byte)(rgb565 >> 8);
                 // If the channel's top bit is 0 the low three bits are cleared, otherwise they are
                 // set to 1. So 0 maps to 0 and full red 0xF800 maps to 0xFF instead of 0xF8, and
                 // white stays white.
-                bool flag2 = (int)(b & 128) == 0;
-                if (flag2)
+                if ((red & 128) == 0)
                 {
-                    b &= 248;
+                    red &= 248;
                 }
                 else
                 {
-                    b |= 7;
+                    red |= 7;
                 }
                 // Shifting left 5 then right 8 moves the 6 green bits (10-5) into the top of the
                 // byte. For 0x07E0, (0x07E0 << 5) >> 8 = 0xFC, and the fill below turns that into
                 // 0xFF.
-                byte b2 = ((byte)(num << 5 >>8));
-                bool flag3 = (int)(b2 & 128) == 0;
-                if (flag3)
+                byte green = ((byte)(rgb565 << 5 >>8));
+                if ((green & 128) == 0)
                 {
                     // Green has six bits, so only the low two bits are filled, unlike red and blue
                     // which fill three.
-                    b2 &= 252;
+                    green &= 252;
                 }
                 else
                 {
-                    b2 |= 3;
+                    green |= 3;
                 }
                 // The cast keeps only the low byte, so blue bits 4-0 land in bits 7-3 and anything
                 // above bit 4 is dropped.
-                byte b3 = (byte)(num << 3);
-                bool flag4 = (int)(b3 & 128) == 0;
-                if (flag4)
+                byte blue = (byte)(rgb565 << 3);
+                if ((blue & 128) == 0)
                 {
-                    b3 &= 248;
+                    blue &= 248;
                 }
                 else
                 {
-                    b3 |= 7;
+                    blue |= 7;
                 }
                 // Packs the channels as 0xRRGGBB. The mask drops any bits above 24, and the next
                 // line forces full alpha. Example: 0xFFFF gives 0xFFFFFF and 0x001F gives
                 // 0x0000FF.
-                this.InShowColor = ((int)b << 16) + ((int)b2 << 8) + (int)b3 & 16777215;
+                this.InShowColor = (red << 16) + (green << 8) + blue & 16777215;
                 TDocumentSpace.tbColor = Color.FromArgb(255, Color.FromArgb(this.InShowColor));
             }
         }
@@ -345,15 +328,14 @@ namespace SelbeZo.Controls
             int i = 0;
             SelbeZo.Core.Document document;
             ushort id;
-            string empty;
+            string otherScreens;
             while (i < m_taskList.dgvPictureList.Rows.Count)
             {
                 document = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
                 id = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
-                bool flag = this.CheckDocumentadress(document, out empty);
-                if (flag)
+                if (this.CheckDocumentadress(document, out otherScreens))
                 {
-                    MessageBox.Show("画面" + id.ToString() + "与" + empty + "画面的描述指针冲突!", "生成失败", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("画面" + id.ToString() + "与" + otherScreens + "画面的描述指针冲突!", "生成失败", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return true;
                 }
                 i++;
@@ -365,37 +347,34 @@ namespace SelbeZo.Controls
         /// Scans every screen in the picture list and returns the screen numbers that hold a
         /// display object of another type whose range covers the pointer us.
         /// </summary>
-        private List<ushort> CheckDocumentAdress(ushort us, SelbeZo.ConfigShow.ShowBase sb)
+        private List<ushort> ScreensCoveringPointer(ushort us, SelbeZo.ConfigShow.ShowBase sb)
         {
             List<ushort> list = new List<ushort>(10);
             int i = 0;
             SelbeZo.Core.Document document;
-            ushort num = 0;
+            ushort pageNo = 0;
             while (i < m_taskList.dgvPictureList.Rows.Count)
             {
                 document = (SelbeZo.Core.Document)m_taskList.dgvPictureList.Rows[i].Cells[2].Value;
-                num = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
+                pageNo = Convert.ToUInt16(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString());
                 foreach (SelbeZo.Objects.DrawObject drawObject in document.Items)
                 {
                     // Only objects whose f13Type is 100 or more carry a ShowBase config with a
                     // description pointer. Every item is cast to DrawRectangle, so any other kind
                     // of item in the document throws here.
-                    bool flag = ((SelbeZo.Objects.DrawRectangle)drawObject).f13Type >= 100;
-                    if (flag)
+                    if (((SelbeZo.Objects.DrawRectangle)drawObject).f13Type >= 100)
                     {
                         // Objects with the same config type as the one being checked are skipped.
                         // This also skips the object itself, so it is never reported against its
                         // own pointer.
-                        bool flag2 = ((SelbeZo.Objects.DrawRectangle)drawObject).configObject.GetType() != sb.GetType();
-                        if (flag2)
+                        if (((SelbeZo.Objects.DrawRectangle)drawObject).configObject.GetType() != sb.GetType())
                         {
-                            bool flag4 = ((SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject).CheckRange(us);
-                            if (flag4)
+                            if (((SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject).CheckRange(us))
                             {
                                 // A page number is added once for each conflicting object, so it
                                 // can appear more than once. CheckDocumentadress removes the
                                 // duplicates.
-                                list.Add(num);
+                                list.Add(pageNo);
                             }
                         }
                     }
@@ -416,17 +395,14 @@ namespace SelbeZo.Controls
             List<ushort> list = new List<ushort>(1000);
             foreach (SelbeZo.Objects.DrawObject drawObject in doc.Items)
             {
-                bool flag = ((SelbeZo.Objects.DrawRectangle)drawObject).f13Type >= 100;
-                if (flag)
+                if (((SelbeZo.Objects.DrawRectangle)drawObject).f13Type >= 100)
                 {
-                    List<ushort> list2 = this.CheckDocumentAdress(((SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject).Desc_Point, (SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject);
-                    bool flag2 = list2.Count > 0;
-                    if (flag2)
+                    List<ushort> list2 = this.ScreensCoveringPointer(((SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject).Desc_Point, (SelbeZo.ConfigShow.ShowBase)((SelbeZo.Objects.DrawRectangle)drawObject).ConfigObject);
+                    if (list2.Count > 0)
                     {
                         foreach (ushort item in list2)
                         {
-                            bool flag3 = !list.Contains(item);
-                            if (flag3)
+                            if (!list.Contains(item))
                             {
                                 list.Add(item);
                             }
@@ -434,11 +410,9 @@ namespace SelbeZo.Controls
                     }
                 }
             }
-            bool flag4 = list.Count > 0;
-            if (flag4)
+            if (list.Count > 0)
             {
-                bool flag5 = list.Count > 3;
-                if (flag5)
+                if (list.Count > 3)
                 {
                     stringBuilder.Append(list.Count.ToString() + "个");
                 }
@@ -459,8 +433,7 @@ namespace SelbeZo.Controls
 
         public void toolStripButton40_Click(object sender, EventArgs e)
         {
-            bool flag = this.m_taskList.dgvPictureList.RowCount <= 0 || this.tempeditor.Document == null;
-            if (!flag)
+            if (!(this.m_taskList.dgvPictureList.RowCount <= 0 || this.tempeditor.Document == null))
             {
                 // Refreshes the page parameter list from GetVPlist before the dialog opens, so the
                 // dialog shows the current values.
@@ -505,8 +478,7 @@ namespace SelbeZo.Controls
         {
             // Allows hex digits, space, backspace and '.'; every other key is discarded before it
             // reaches the box.
-            bool flag = (e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar >= 'A' && e.KeyChar <= 'F') || (e.KeyChar >= 'a' && e.KeyChar <= 'f') || e.KeyChar == ' ' || e.KeyChar == '\b' || e.KeyChar == '.';
-            if (flag)
+            if ((e.KeyChar >= '0' && e.KeyChar <= '9') || (e.KeyChar >= 'A' && e.KeyChar <= 'F') || (e.KeyChar >= 'a' && e.KeyChar <= 'f') || e.KeyChar == ' ' || e.KeyChar == '\b' || e.KeyChar == '.')
             {
                 e.Handled = false;
             }
@@ -518,24 +490,20 @@ namespace SelbeZo.Controls
 
         private void checkBox1_CheckedChanged_1(object sender, EventArgs e)
         {
-            bool flag = this.currRectangle != null;
-            if (flag)
+            if (this.currRectangle != null)
             {
                 ((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).Keying = this.checkBox1.Checked;
                 // Voice (checkBox2) and key code exclude each other. While voice is on, ticking
                 // the key box is undone and its binding is removed.
-                bool flag2 = !this.checkBox2.Checked;
-                if (flag2)
+                if (!this.checkBox2.Checked)
                 {
-                    bool @checked = this.checkBox1.Checked;
-                    if (@checked)
+                    if (this.checkBox1.Checked)
                     {
                         this.numericUpDown3.Visible = true;
                         this.numericUpDown3.Value = (decimal)((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).KeyCode;
                         // The binding is added only once. A second binding on Value would throw,
                         // and the binding stays attached to the first config object.
-                        bool flag3 = this.numericUpDown3.DataBindings.Count <= 0;
-                        if (flag3)
+                        if (this.numericUpDown3.DataBindings.Count <= 0)
                         {
                             this.numericUpDown3.DataBindings.Add("Value", this.currRectangle.ConfigObject, "KeyCode", true, DataSourceUpdateMode.OnPropertyChanged);
                         }
@@ -562,25 +530,21 @@ namespace SelbeZo.Controls
 
         private void checkBox2_CheckedChanged_1(object sender, EventArgs e)
         {
-            bool flag = this.currRectangle != null;
-            if (flag)
+            if (this.currRectangle != null)
             {
                 ((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).IVRing = this.checkBox2.Checked;
-                bool @checked = this.checkBox2.Checked;
-                if (@checked)
+                if (this.checkBox2.Checked)
                 {
                     // Turning voice on clears the key option, which through checkBox1's handler
                     // also clears Keying and hides its field.
                     this.checkBox1.Checked = false;
                     this.numericUpDown4.Value = (decimal)((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).IVRCode;
                     this.numericUpDown9.Value = (decimal)((SelbeZo.ConfigInput.InputBase)this.currRectangle.configObject).IVRLen;
-                    bool flag2 = this.numericUpDown4.DataBindings.Count <= 0;
-                    if (flag2)
+                    if (this.numericUpDown4.DataBindings.Count <= 0)
                     {
                         this.numericUpDown4.DataBindings.Add("Value", this.currRectangle.ConfigObject, "IVRCode", true, DataSourceUpdateMode.OnPropertyChanged);
                     }
-                    bool flag3 = this.numericUpDown9.DataBindings.Count <= 0;
-                    if (flag3)
+                    if (this.numericUpDown9.DataBindings.Count <= 0)
                     {
                         this.numericUpDown9.DataBindings.Add("Value", this.currRectangle.ConfigObject, "IVRLen", true, DataSourceUpdateMode.OnPropertyChanged);
                     }

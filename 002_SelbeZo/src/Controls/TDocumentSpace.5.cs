@@ -14,7 +14,7 @@ namespace SelbeZo.Controls
         private Form ims;
         internal DrawRectangle currRectangle;
         private int InShowColor;
-        private static System.Drawing.Color ku;
+        private static System.Drawing.Color tbColorValue;
 
         /// <summary>
         /// 属性窗口的数据窗口列表，取自 dataWindow1；它目前不含任何窗口，列表为空

@@ -12,7 +12,7 @@ namespace SelbeZo.Controls
     // 另存为：检查画面、生成 13 号触控配置文件和 14 号显示变量配置文件
     public partial class TDocumentSpace
     {
-        private bool kt;
+        private bool rotateImg;
 
         /// <summary>
         /// 画面的控件要放得进为它写的记录：14 号文件每个画面只有 Globel.VarCount 个 32 字节记录
