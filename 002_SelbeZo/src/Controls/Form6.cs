@@ -199,8 +199,7 @@ namespace SelbeZo.Controls
             string path = this.FDocSpace.filepath + @"\13触控配置文件.bin";
             FileStream stream = new FileStream(path, FileMode.Create, FileAccess.ReadWrite);
             stream.Write(buffer, 0, 0x30);
-            byte[] buffer2 = new byte[] { 0xff, 0xff };
-            stream.Write(buffer2, 0, 2);
+            stream.Write(new byte[] { 0xff, 0xff }, 0, 2);
             stream.Close();
         }
 
@@ -366,9 +365,7 @@ namespace SelbeZo.Controls
             int result = 0;
             // A failed parse leaves result at 0. Because the control already holds 0, no
             // ValueChanged fires and DataConfig is not rewritten.
-            if (int.TryParse(((InputBase)this.o.configObject).DataConfig, out result))
-            {
-            }
+            int.TryParse(((InputBase)this.o.configObject).DataConfig, out result);
             this.numericUpDown6.Value = result;
         }
 
@@ -597,33 +594,19 @@ namespace SelbeZo.Controls
             this.button22.Click += new EventHandler(this.button22_Click);
             this.KeyPageID.Location = new Point(0x1f, 0x45);
             this.KeyPageID.Maximum = 65535M;
-            NumericUpDown upDown = this.KeyPageID;
-            int[] bits = new int[4];
-            bits[0] = 1;
-            bits[3] = -2147483648;
-            upDown.Minimum = new decimal(bits);
+            this.KeyPageID.Minimum = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.KeyPageID.Name = "KeyPageID";
             this.KeyPageID.Size = new Size(0x3b, 0x15);
             this.KeyPageID.TabIndex = 0x31;
-            NumericUpDown down2 = this.KeyPageID;
-            bits = new int[4];
-            bits[0] = 1;
-            bits[3] = -2147483648;
-            down2.Value = new decimal(bits);
+            this.KeyPageID.Value = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.KeyPageID.ValueChanged += new EventHandler(this.KeyPageID_ValueChanged);
             this.numericUpDown2.Location = new Point(0x51, 0x194);
             this.numericUpDown2.Maximum = 255M;
-            NumericUpDown down3 = this.numericUpDown2;
-            bits = new int[4];
-            bits[0] = 4;
-            down3.Minimum = new decimal(bits);
+            this.numericUpDown2.Minimum = new decimal(new int[] { 4, 0, 0, 0 });
             this.numericUpDown2.Name = "numericUpDown2";
             this.numericUpDown2.Size = new Size(80, 0x15);
             this.numericUpDown2.TabIndex = 0x39;
-            NumericUpDown down4 = this.numericUpDown2;
-            bits = new int[4];
-            bits[0] = 0x10;
-            down4.Value = new decimal(bits);
+            this.numericUpDown2.Value = new decimal(new int[] { 16, 0, 0, 0 });
             this.numericUpDown3.Location = new Point(0x51, 0x17b);
             this.numericUpDown3.Maximum = 127M;
             this.numericUpDown3.Name = "numericUpDown3";
@@ -694,19 +677,11 @@ namespace SelbeZo.Controls
             this.button5.Click += new EventHandler(this.button5_Click);
             this.numericUpDown10.Location = new Point(0x13, 0x20);
             this.numericUpDown10.Maximum = 65535M;
-            NumericUpDown down5 = this.numericUpDown10;
-            bits = new int[4];
-            bits[0] = 1;
-            bits[3] = -2147483648;
-            down5.Minimum = new decimal(bits);
+            this.numericUpDown10.Minimum = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.numericUpDown10.Name = "numericUpDown10";
             this.numericUpDown10.Size = new Size(0x2f, 0x15);
             this.numericUpDown10.TabIndex = 70;
-            NumericUpDown down6 = this.numericUpDown10;
-            bits = new int[4];
-            bits[0] = 1;
-            bits[3] = -2147483648;
-            down6.Value = new decimal(bits);
+            this.numericUpDown10.Value = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.numericUpDown10.ValueChanged += new EventHandler(this.numericUpDown10_ValueChanged);
             this.label19.AutoSize = true;
             this.label19.Location = new Point(6, 0x10);
@@ -820,19 +795,11 @@ namespace SelbeZo.Controls
             this.pictureNext.TabStop = false;
             this.numericNext.Location = new Point(0x15, 0x1f);
             this.numericNext.Maximum = 65535M;
-            NumericUpDown down7 = this.numericNext;
-            bits = new int[4];
-            bits[0] = 1;
-            bits[3] = -2147483648;
-            down7.Minimum = new decimal(bits);
+            this.numericNext.Minimum = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.numericNext.Name = "numericNext";
             this.numericNext.Size = new Size(0x2f, 0x15);
             this.numericNext.TabIndex = 70;
-            NumericUpDown down8 = this.numericNext;
-            bits = new int[4];
-            bits[0] = 1;
-            bits[3] = -2147483648;
-            down8.Value = new decimal(bits);
+            this.numericNext.Value = new decimal(new int[] { 1, 0, 0, -2147483648 });
             this.numericNext.ValueChanged += new EventHandler(this.numericNext_ValueChanged);
             this.button6.BackColor = Color.Transparent;
             this.button6.FlatStyle = FlatStyle.Popup;
@@ -1036,15 +1003,15 @@ namespace SelbeZo.Controls
         private void KeyPageID_ValueChanged(object sender, EventArgs e)
         {
             // An empty name means the page has no picture.
-            string str = this.FDocSpace.GetPicture((int)this.KeyPageID.Value);
+            string fileName = this.FDocSpace.GetPicture((int)this.KeyPageID.Value);
             try
             {
-                if (str != "")
+                if (fileName != "")
                 {
-                    if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
+                    if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + fileName))
                     {
                         Image old = this.pictureBox1.Image;
-                        this.pictureBox1.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
+                        this.pictureBox1.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + fileName).Replace('\\', Path.DirectorySeparatorChar));
                         if (old != null) old.Dispose();
                     }
                     else
@@ -1078,16 +1045,16 @@ namespace SelbeZo.Controls
         private void numericUpDown10_ValueChanged(object sender, EventArgs e)
         {
             ((VarInput)this.o.ConfigObject).Pic_On = (short)this.numericUpDown10.Value;
-            string str = this.FDocSpace.GetPicture((int)this.numericUpDown10.Value);
+            string fileName = this.FDocSpace.GetPicture((int)this.numericUpDown10.Value);
             this.checkBox2.Checked = false;
             try
             {
-                if (str != "")
+                if (fileName != "")
                 {
-                    if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
+                    if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + fileName))
                     {
                         Image old = this.pictureBox4.Image;
-                        this.pictureBox4.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
+                        this.pictureBox4.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + fileName).Replace('\\', Path.DirectorySeparatorChar));
                         if (old != null) old.Dispose();
                     }
                 }
@@ -1136,16 +1103,16 @@ namespace SelbeZo.Controls
         private void numericNext_ValueChanged(object sender, EventArgs e)
         {
             ((VarInput)this.o.ConfigObject).Pic_Next = (short)this.numericNext.Value;
-            string str = this.FDocSpace.GetPicture((int)this.numericNext.Value);
+            string fileName = this.FDocSpace.GetPicture((int)this.numericNext.Value);
             this.checkNext.Checked = false;
             try
             {
-                if (str != "")
+                if (fileName != "")
                 {
-                    if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + str))
+                    if (File.Exists(this.FDocSpace.filepath + @"\DD_SET\" + fileName))
                     {
                         Image old = this.pictureNext.Image;
-                        this.pictureNext.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + str).Replace('\\', Path.DirectorySeparatorChar));
+                        this.pictureNext.Image = new Bitmap((this.FDocSpace.filepath + @"\DD_SET\" + fileName).Replace('\\', Path.DirectorySeparatorChar));
                         if (old != null) old.Dispose();
                     }
                 }
@@ -1204,9 +1171,6 @@ namespace SelbeZo.Controls
                 // Index 0 is the current page and 1 is another page.
                 this.comboPostion.DataBindings.Add("SelectedIndex", this.o.ConfigObject, "KB_Source", true, DataSourceUpdateMode.OnPropertyChanged);
             }
-            else
-            {
-            }
         }
 
         private void tbColorChanged(object sender, EventArgs e)
@@ -1221,8 +1185,7 @@ namespace SelbeZo.Controls
         private void textBox3_KeyDown(object sender, KeyEventArgs e)
         {
             this.CV = false;
-            Keys keyData = e.KeyData;
-            if (keyData == (Keys.Control | Keys.V))
+            if (e.KeyData == (Keys.Control | Keys.V))
             {
                 this.CV = true;
             }

@@ -150,8 +150,7 @@ namespace SelbeZo.Controls
             // ticks. For example, 37.8 rounds to 38, so the ticks after i = 10 start at 380 +
             // RulerMargin.
             int low_step = Convert.ToInt32(Unit.Scale * ZoomFactor * dpiX);
-            int i = 0;
-            for (; i < maxLength; i++)
+            for (int i = 0; i < maxLength; i++)
             {
                 // Major mark positions are rounded per index from the unrounded product, offset by
                 // the left margin.
@@ -163,10 +162,9 @@ namespace SelbeZo.Controls
                 // The last index gets no quarter ticks because no mark follows it.
                 if (i != maxLength - 1)
                 {
-                    int i2 = i;
-                    float l1 = (i2 + 0.25f) * low_step + RulerMargin;
-                    float l2 = (i2 + 0.5f) * low_step + RulerMargin;
-                    float l3 = (i2 + 0.75f) * low_step + RulerMargin;
+                    float l1 = (i + 0.25f) * low_step + RulerMargin;
+                    float l2 = (i + 0.5f) * low_step + RulerMargin;
+                    float l3 = (i + 0.75f) * low_step + RulerMargin;
                     // The half tick is 4 pixels tall and the quarter ticks 2, centred on the
                     // middle line.
                     e.Graphics.DrawLine(Pens.Black, l1, Height / 2 - 1, l1, Height / 2 + 1);
@@ -188,8 +186,7 @@ namespace SelbeZo.Controls
         {
             int maxLength = MaxLength;
             int low_step = Convert.ToInt32(Unit.Scale * ZoomFactor * dpiY);
-            int i = 0;
-            for (; i < maxLength; i++)
+            for (int i = 0; i < maxLength; i++)
             {
                 int pos = Convert.ToInt32(i * Unit.Scale * ZoomFactor * dpiY) + RulerMargin;
                 // Stops one full step before the bottom margin, so the quarter ticks of the last
@@ -198,10 +195,9 @@ namespace SelbeZo.Controls
                     return;
                 if (i != maxLength - 1)
                 {
-                    int i2 = i;
-                    float l1 = (i2 + 0.25f) * low_step + RulerMargin;
-                    float l2 = (i2 + 0.5f) * low_step + RulerMargin;
-                    float l3 = (i2 + 0.75f) * low_step + RulerMargin;
+                    float l1 = (i + 0.25f) * low_step + RulerMargin;
+                    float l2 = (i + 0.5f) * low_step + RulerMargin;
+                    float l3 = (i + 0.75f) * low_step + RulerMargin;
                     e.Graphics.DrawLine(Pens.Black, Width / 2 - 1, l1, Width / 2 + 1, l1);
                     e.Graphics.DrawLine(Pens.Black, Width / 2 - 2, l2, Width / 2 + 2, l2);
                     e.Graphics.DrawLine(Pens.Black, Width / 2 - 1, l3, Width / 2 + 1, l3);
@@ -209,12 +205,9 @@ namespace SelbeZo.Controls
                 if (i != 0)
                 {
                     SizeF sz = e.Graphics.MeasureString(i.ToString(), LabelFont);
-                    // Here x holds the vertical offset and y the horizontal one. They are passed
-                    // swapped to DrawString, so the label centres on pos down the ruler and on the
-                    // middle across it.
-                    float x = pos - sz.ToSize().Height / 2;
-                    float y = Width / 2 - sz.ToSize().Width / 2;
-                    e.Graphics.DrawString(i.ToString(), LabelFont, Brushes.Black, y, x);
+                    float y = pos - sz.ToSize().Height / 2;
+                    float x = Width / 2 - sz.ToSize().Width / 2;
+                    e.Graphics.DrawString(i.ToString(), LabelFont, Brushes.Black, x, y);
                 }
             }
         }

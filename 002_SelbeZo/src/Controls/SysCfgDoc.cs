@@ -135,7 +135,7 @@ namespace SelbeZo.Controls
         /// </summary>
         public void CreatR2(byte f1, byte f2, byte f3, byte f4, byte f5, byte f6)
         {
-            this.R2 = (UInt16)(f1 * (byte)0x80 + f2 * (byte)0x40 + f3 * (byte)0x20 + f4 * (byte)0x10 + f5 * (byte)0x08 + f6 * (byte)0x04);
+            this.R2 = (UInt16)(f1 * 0x80 + f2 * 0x40 + f3 * 0x20 + f4 * 0x10 + f5 * 0x08 + f6 * 0x04);
         }
         /// <summary>
         /// 返回属性转换

@@ -85,23 +85,22 @@ namespace SelbeZo.Controls
 
 			foreach (ToolStripButton tButton in tButtons.Values)
 			{
-				ToolStripButton tButton2 = tButton;
 				// Buttons are still built for these descriptions but never added to the strip,
 				// which hides those tools.
-				if (tButton2.ToolTipText == "Bar code" || tButton2.ToolTipText == "曲线"
-                    || tButton2.ToolTipText == "图片" || tButton2.ToolTipText == "按钮")
+				if (tButton.ToolTipText == "Bar code" || tButton.ToolTipText == "曲线"
+                    || tButton.ToolTipText == "图片" || tButton.ToolTipText == "按钮")
 				{
 				}
 				else
 				{
 					// The pointer tool shows only its image and gets a different tooltip; the text
 					// match above uses the original description, before this rename.
-					if (tButton2.ToolTipText == "指针")
+					if (tButton.ToolTipText == "指针")
 					{
-						tButton2.DisplayStyle = ToolStripItemDisplayStyle.Image;
-						tButton2.ToolTipText = "取消绘图选择";
+						tButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+						tButton.ToolTipText = "取消绘图选择";
 					}
-					this.Items.Add(tButton2);
+					this.Items.Add(tButton);
 				}
 				
 			}

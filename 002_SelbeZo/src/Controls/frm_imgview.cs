@@ -151,10 +151,8 @@ namespace SelbeZo.Controls
 
         private bool SetfrmArea()
         {
-            string imgpath = null;
             DrawWindow window = new DrawWindow();
-            imgpath = this.imageListView1.SelectedItems[0].FileName;
-            window.CurrImg = imgpath;
+            window.CurrImg = this.imageListView1.SelectedItems[0].FileName;
             window.intW = FDocSpace.currentDocument.Width;
             window.IntH = FDocSpace.currentDocument.Height;
             // Only Yes counts. Any other result leaves AreaRG unchanged and keeps this dialog
