@@ -179,25 +179,25 @@ namespace SelbeZo.ConfigInput
 		{
 			try
 			{
-				VarPoint = (UInt16)info.GetUInt16("VarPoint");
-				VP_Len_Max = (byte)info.GetByte("VP_Len_Max");
-				Scan_Mode = (byte)info.GetByte("Scan_Mode");
-				Lib_GBK1 = (byte)info.GetByte("Lib_GBK1");
-				Lib_GBK2 = (byte)info.GetByte("Lib_GBK2");
-				Font_Scale1 = (byte)info.GetByte("Font_Scale1");
-				Font_Scale2 = (byte)info.GetByte("Font_Scale2");
-				Cusor_Color = (byte)info.GetByte("Cusor_Color");
-				Color0 = (UInt16)info.GetUInt16("Color0");
+				VarPoint = info.GetUInt16("VarPoint");
+				VP_Len_Max = info.GetByte("VP_Len_Max");
+				Scan_Mode = info.GetByte("Scan_Mode");
+				Lib_GBK1 = info.GetByte("Lib_GBK1");
+				Lib_GBK2 = info.GetByte("Lib_GBK2");
+				Font_Scale1 = info.GetByte("Font_Scale1");
+				Font_Scale2 = info.GetByte("Font_Scale2");
+				Cusor_Color = info.GetByte("Cusor_Color");
+				Color0 = info.GetUInt16("Color0");
 				ShowColor0 = (Color)info.GetValue("ShowColor0", typeof(Color));
-				Color1 = (UInt16)info.GetUInt16("Color1");
+				Color1 = info.GetUInt16("Color1");
 				ShowColor1 = (Color)info.GetValue("ShowColor1", typeof(Color));
-				PY_Disp_Mode = (byte)info.GetByte("PY_Disp_Mode");
+				PY_Disp_Mode = info.GetByte("PY_Disp_Mode");
 				Scan_Area_Start = (Cpoint)info.GetValue("Scan_Area_Start", typeof(Cpoint));
 				Scan_Area_End = (Cpoint)info.GetValue("Scan_Area_End", typeof(Cpoint));
 				Scan_Area_Disp = (Cpoint)info.GetValue("Scan_Area_Disp", typeof(Cpoint));
-				Scan_Dis = (byte)info.GetByte("Scan_Dis");
-				KB_Source = (byte)info.GetByte("KB_Source");
-				PIC_KB = (Int16)info.GetInt16("PIC_KB");
+				Scan_Dis = info.GetByte("Scan_Dis");
+				KB_Source = info.GetByte("KB_Source");
+				PIC_KB = info.GetInt16("PIC_KB");
 				Area_KB_Start = (Cpoint)info.GetValue("Area_KB_Start", typeof(Cpoint));
 				Area_KB_End = (Cpoint)info.GetValue("Area_KB_End", typeof(Cpoint));
 				Area_KB_Positon = (Cpoint)info.GetValue("Area_KB_Positon", typeof(Cpoint));
@@ -218,7 +218,7 @@ namespace SelbeZo.ConfigInput
 				try
 				{
 					FEorFD = (bool)info.GetValue("FEorFD", typeof(bool));
-					Scan_Return_Mode = (byte)info.GetByte("Scan_Return_Mode");
+					Scan_Return_Mode = info.GetByte("Scan_Return_Mode");
 				}
 				catch
 				{

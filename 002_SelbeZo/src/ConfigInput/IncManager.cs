@@ -75,8 +75,7 @@ namespace SelbeZo.ConfigInput
         /// </summary>
         public override InputBase New()
         {
-            IncManager incManager = new IncManager();
-            return incManager;
+            return new IncManager();
         }
 
         /// <summary>
@@ -330,20 +329,20 @@ namespace SelbeZo.ConfigInput
             // This needs base.GetByte to return at least 32 bytes.
             B[17] = (byte)(Var_Point >> 8);
             B[18] = (byte)(Var_Point);
-            B[19] = (byte)(VP_Mode);
-            B[20] = (byte)(Adj_Mode);
-            B[21] = (byte)(Return_Mode);
+            B[19] = VP_Mode;
+            B[20] = Adj_Mode;
+            B[21] = Return_Mode;
             B[22] = (byte)(Adj_Step >> 8);
             B[23] = (byte)(Adj_Step);
             B[24] = (byte)(V_Min >> 8);
             B[25] = (byte)(V_Min);
             B[26] = (byte)(V_Max >> 8);
             B[27] = (byte)(V_Max);
-            B[28] = (byte)(this.Key_Mode);
+            B[28] = this.Key_Mode;
             // The trailing bytes 29 to 31 are always zero.
-            B[29] = (byte)(0);
-            B[30] = (byte)(0);
-            B[31] = (byte)(0);
+            B[29] = 0;
+            B[30] = 0;
+            B[31] = 0;
             return B;
         }
         #region 复制部分

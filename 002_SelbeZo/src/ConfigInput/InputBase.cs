@@ -283,12 +283,12 @@ namespace SelbeZo.ConfigInput
 
             ushort y = (ushort)((breader[4] << 8) + (breader[5]));
 
-            int iTmp = x;
+            int rawX = x;
             Cpoint pot;
 
             // 0xFFFF in bytes 2-3 marks key mode. The key code sits in byte 4, and the start Y is
             // not restored.
-            if (iTmp == 0xffff)
+            if (rawX == 0xffff)
             {
                 pot = new Cpoint();
                 pot.X = x;
@@ -302,7 +302,7 @@ namespace SelbeZo.ConfigInput
                 Keying = false;
                 // This is the input flag set by GetByte. The coordinate bits lie below it, and the
                 // upper nibbles carry IVRLen and IVRCode.
-                if ((iTmp & 0x5000) == 0x5000)//Input
+                if ((rawX & 0x5000) == 0x5000)//Input
                 {
                     x -= 0x5000;
                     y = (ushort)(((breader[4] & 0x0f) << 8) + breader[5]);
@@ -323,7 +323,7 @@ namespace SelbeZo.ConfigInput
             y = (ushort)((breader[8] << 8) + (breader[9]));
             // Only in input mode are the end coordinates masked to 12 bits, which strips the
             // packed IVRCode nibbles.
-            if ((iTmp & 0x5000) == 0x5000 && iTmp != 0xffff)
+            if ((rawX & 0x5000) == 0x5000 && rawX != 0xffff)
             {
                 x = (ushort)(((breader[6] & 0x0f) << 8) + breader[7]);
                 y = (ushort)(((breader[8] & 0x0f) << 8) + breader[9]);

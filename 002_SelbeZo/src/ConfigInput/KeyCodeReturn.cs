@@ -58,8 +58,7 @@ namespace SelbeZo.ConfigInput
         public string FTDesc { get; set; }
         public override InputBase New()
         {
-            InputBase sb = new KeyCodeReturn();
-            return (InputBase)sb;
+            return new KeyCodeReturn();
         }
         #endregion
         #endregion 

@@ -362,7 +362,7 @@ namespace SelbeZo.ConfigInput
             str[2] = "RTC Settings";
 
             str[3] = this.Var_Name;
-            return str; ;
+            return str;
         }
 
         #endregion
@@ -448,8 +448,7 @@ namespace SelbeZo.ConfigInput
             this.Tp_Code = (UInt16)(breader[14] << 8 | breader[15]);
             UInt16 x = (UInt16)(breader[20] << 8 | breader[21]);
             UInt16 y = (UInt16)(breader[22] << 8 | breader[23]);
-            Cpoint Shp = new Cpoint() { X = x, Y = y };
-            this.InShowPoint = Shp;
+            this.InShowPoint = new Cpoint() { X = x, Y = y };
             this.InShowColor = (UInt16)(breader[24] << 8 | breader[25]);
 
             this.Lib_Id = breader[26];
@@ -460,17 +459,14 @@ namespace SelbeZo.ConfigInput
             x = (UInt16)(breader[33] << 8 | breader[34]);
             y = (UInt16)(breader[35] << 8 | breader[36]);
 
-            Cpoint Ash = new Cpoint() { X = x, Y = y };
-            this.Area_KB_Start = Ash;
+            this.Area_KB_Start = new Cpoint() { X = x, Y = y };
             x = (UInt16)(breader[37] << 8 | breader[38]);
             y = (UInt16)(breader[39] << 8 | breader[40]);
-            Cpoint Aen = new Cpoint() { X = x, Y = y };
-            this.Area_KB_End = Aen;
+            this.Area_KB_End = new Cpoint() { X = x, Y = y };
             x = (UInt16)(breader[41] << 8 | breader[42]);
             y = (UInt16)(breader[43] << 8 | breader[44]);
 
-            Cpoint Ap = new Cpoint() { X = x, Y = y };
-            this.Area_KB_Positon = Ap;
+            this.Area_KB_Positon = new Cpoint() { X = x, Y = y };
 
             // The text positions are rebuilt from the points just read, so the strings and the
             // points agree.

@@ -148,19 +148,19 @@ namespace SelbeZo.ConfigInput
             try
             {
 
-                VarPoint = (UInt16)info.GetUInt16("VarPoint");
-                VP_Len_Max = (byte)info.GetByte("VP_Len_Max");
-                Scan_Mode = (byte)info.GetByte("Scan_Mode");
-                Lib_Id = (byte)info.GetByte("Lib_Id");
-                Font_Hor = (byte)info.GetByte("Font_Hor");
-                Font_Ver = (byte)info.GetByte("Font_Ver");
-                Cusor_Color = (byte)info.GetByte("Cusor_Color");
-                DisColor = (UInt16)info.GetUInt16("DisColor");
+                VarPoint = info.GetUInt16("VarPoint");
+                VP_Len_Max = info.GetByte("VP_Len_Max");
+                Scan_Mode = info.GetByte("Scan_Mode");
+                Lib_Id = info.GetByte("Lib_Id");
+                Font_Hor = info.GetByte("Font_Hor");
+                Font_Ver = info.GetByte("Font_Ver");
+                Cusor_Color = info.GetByte("Cusor_Color");
+                DisColor = info.GetUInt16("DisColor");
                 ShowColor = (Color)info.GetValue("ShowColor", typeof(Color));
                 Scan_Area_Start = (Cpoint)info.GetValue("Scan_Area_Start", typeof(Cpoint));
                 Scan_Area_End = (Cpoint)info.GetValue("Scan_Area_End", typeof(Cpoint));
-                KB_Source = (byte)info.GetByte("KB_Source");
-                PIC_KB = (Int16)info.GetInt16("PIC_KB");
+                KB_Source = info.GetByte("KB_Source");
+                PIC_KB = info.GetInt16("PIC_KB");
                 Area_KB_Start = (Cpoint)info.GetValue("Area_KB_Start", typeof(Cpoint));
                 Area_KB_End = (Cpoint)info.GetValue("Area_KB_End", typeof(Cpoint));
                 Area_KB_Positon = (Cpoint)info.GetValue("Area_KB_Positon", typeof(Cpoint));
@@ -186,8 +186,8 @@ namespace SelbeZo.ConfigInput
                 {
                     FEorFD = (Boolean)info.GetValue("FEorFD", typeof(Boolean));
 
-                    Scan_Return_Mode = (byte)info.GetByte("Scan_Return_Mode");
-                    DISPLAY_EN = (byte)info.GetByte("DISPLAY_EN");
+                    Scan_Return_Mode = info.GetByte("Scan_Return_Mode");
+                    DISPLAY_EN = info.GetByte("DISPLAY_EN");
                 }
                 catch
                 { }
@@ -216,14 +216,14 @@ namespace SelbeZo.ConfigInput
             info.AddValue("Font_Ver", Font_Ver);
             info.AddValue("Cusor_Color", Cusor_Color);
             info.AddValue("DisColor", DisColor);
-            info.AddValue("ShowColor", (object)ShowColor);
-            info.AddValue("Scan_Area_Start", (object)Scan_Area_Start);
-            info.AddValue("Scan_Area_End", (object)Scan_Area_End);
+            info.AddValue("ShowColor", ShowColor);
+            info.AddValue("Scan_Area_Start", Scan_Area_Start);
+            info.AddValue("Scan_Area_End", Scan_Area_End);
             info.AddValue("KB_Source", KB_Source);
             info.AddValue("PIC_KB", PIC_KB);
-            info.AddValue("Area_KB_Start", (object)Area_KB_Start);
-            info.AddValue("Area_KB_End", (object)Area_KB_End);
-            info.AddValue("Area_KB_Positon", (object)Area_KB_Positon);
+            info.AddValue("Area_KB_Start", Area_KB_Start);
+            info.AddValue("Area_KB_End", Area_KB_End);
+            info.AddValue("Area_KB_Positon", Area_KB_Positon);
             info.AddValue("FEorFD", FEorFD);
             info.AddValue("Scan_Return_Mode", Scan_Return_Mode);
             info.AddValue("DISPLAY_EN", DISPLAY_EN);
@@ -592,63 +592,63 @@ namespace SelbeZo.ConfigInput
 		/// </summary>
 		public override byte[] GetByte()
 		{
-			byte[] TargetBytes = base.GetByte();
-			TargetBytes[16] = ConstCode;
-			TargetBytes[17] = (byte)(VarPoint >> 8);
-			TargetBytes[18] = (byte)VarPoint;
-			TargetBytes[19] = VP_Len_Max;
-			TargetBytes[20] = Scan_Mode;
-			TargetBytes[21] = Lib_Id;
-			TargetBytes[22] = Font_Hor;
-			TargetBytes[23] = Font_Ver;
-			TargetBytes[24] = Cusor_Color;
-			TargetBytes[25] = (byte)(DisColor >> 8);
-			TargetBytes[26] = (byte)DisColor;
-			TargetBytes[27] = (byte)(Scan_Area_Start.X >> 8);
-			TargetBytes[28] = (byte)Scan_Area_Start.X;
-			TargetBytes[29] = (byte)(Scan_Area_Start.Y >> 8);
-			TargetBytes[30] = (byte)Scan_Area_Start.Y;
-			TargetBytes[31] = Scan_Return_Mode;
+			byte[] bytes = base.GetByte();
+			bytes[16] = ConstCode;
+			bytes[17] = (byte)(VarPoint >> 8);
+			bytes[18] = (byte)VarPoint;
+			bytes[19] = VP_Len_Max;
+			bytes[20] = Scan_Mode;
+			bytes[21] = Lib_Id;
+			bytes[22] = Font_Hor;
+			bytes[23] = Font_Ver;
+			bytes[24] = Cusor_Color;
+			bytes[25] = (byte)(DisColor >> 8);
+			bytes[26] = (byte)DisColor;
+			bytes[27] = (byte)(Scan_Area_Start.X >> 8);
+			bytes[28] = (byte)Scan_Area_Start.X;
+			bytes[29] = (byte)(Scan_Area_Start.Y >> 8);
+			bytes[30] = (byte)Scan_Area_Start.Y;
+			bytes[31] = Scan_Return_Mode;
 			// End points at or past the screen size are clamped to the last pixel, for example a
 			// width of 800 with X 900 writes 799.
 			UInt16 w = (UInt16)(Globel.Width - 1), h = (UInt16)(Globel.Height - 1);
 			if (Scan_Area_End.X < Globel.Width) w = Scan_Area_End.X;
 			if (Scan_Area_End.Y < Globel.Height) h = Scan_Area_End.Y;
-            TargetBytes[32] = ConstCode;
-            TargetBytes[33] = (byte)(w >> 8);
-            TargetBytes[34] = (byte)w;
-            TargetBytes[35] = (byte)(h >> 8);
-            TargetBytes[36] = (byte)h;
+            bytes[32] = ConstCode;
+            bytes[33] = (byte)(w >> 8);
+            bytes[34] = (byte)w;
+            bytes[35] = (byte)(h >> 8);
+            bytes[36] = (byte)h;
 
-            TargetBytes[37] = KB_Source;
-            TargetBytes[38] = (byte)(PIC_KB >> 8);
-			TargetBytes[39] = (byte)PIC_KB;
-			TargetBytes[40] = (byte)(Area_KB_Start.X >> 8);
-			TargetBytes[41] = (byte)Area_KB_Start.X;
-			TargetBytes[42] = (byte)(Area_KB_Start.Y >> 8);
-			TargetBytes[43] = (byte)Area_KB_Start.Y;
+            bytes[37] = KB_Source;
+            bytes[38] = (byte)(PIC_KB >> 8);
+			bytes[39] = (byte)PIC_KB;
+			bytes[40] = (byte)(Area_KB_Start.X >> 8);
+			bytes[41] = (byte)Area_KB_Start.X;
+			bytes[42] = (byte)(Area_KB_Start.Y >> 8);
+			bytes[43] = (byte)Area_KB_Start.Y;
 			// The same clamping is applied to the keyboard end point and, below, to the keyboard
 			// display position. The start points are written as they are.
 			w = (UInt16)(Globel.Width - 1);h = (UInt16)(Globel.Height - 1);
 			if (Area_KB_End.X < Globel.Width) w = Area_KB_End.X;
 			if (Area_KB_End.Y < Globel.Height) h = Area_KB_End.Y;
-			TargetBytes[44] = (byte)(w >> 8);
-			TargetBytes[45] = (byte)w;
-			TargetBytes[46] = (byte)(h >> 8);
-			TargetBytes[47] = (byte)h;
-			TargetBytes[48] = ConstCode;
+			bytes[44] = (byte)(w >> 8);
+			bytes[45] = (byte)w;
+			bytes[46] = (byte)(h >> 8);
+			bytes[47] = (byte)h;
+			bytes[48] = ConstCode;
 			w = (UInt16)(Globel.Width - 1);h = (UInt16)(Globel.Height - 1);
 			if (Area_KB_Positon.X < Globel.Width) w = Area_KB_Positon.X;
 			if (Area_KB_Positon.Y < Globel.Height) h = Area_KB_Positon.Y;
-			TargetBytes[49] = (byte)(w >> 8);
-			TargetBytes[50] = (byte)w;
-			TargetBytes[51] = (byte)(h >> 8);
-			TargetBytes[52] = (byte)h;
-			TargetBytes[53] = DISPLAY_EN;
+			bytes[49] = (byte)(w >> 8);
+			bytes[50] = (byte)w;
+			bytes[51] = (byte)(h >> 8);
+			bytes[52] = (byte)h;
+			bytes[53] = DISPLAY_EN;
 			// 下一版本预留
-			TargetBytes[54] = 0x00;
-			TargetBytes[55] = 0x00;
-			return TargetBytes;
+			bytes[54] = 0x00;
+			bytes[55] = 0x00;
+			return bytes;
 		}
 
 
