@@ -284,11 +284,11 @@ namespace SelbeZo.ConfigShow
             // Any .ico whose name starts with the library digits, and no further digit, matches,
             // and the first one returned is used. If nothing matches, ICOFileName stays as it
             // was. A missing DD_SET folder throws.
-            var get = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString()+"*.ico");
-            get = Array.FindAll(get, f => !char.IsDigit(System.IO.Path.GetFileName(f)[Icon_lib.ToString().Length]));
-            if (get.Length > 0)
+            var files = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString()+"*.ico");
+            files = Array.FindAll(files, f => !char.IsDigit(System.IO.Path.GetFileName(f)[Icon_lib.ToString().Length]));
+            if (files.Length > 0)
             {
-                this.ICOFileName = System.IO.Path.GetFileName(get[0]);
+                this.ICOFileName = System.IO.Path.GetFileName(files[0]);
             }
             this.Mode = bt[25];
             // Rebuilds the text forms so they agree with the values just read.

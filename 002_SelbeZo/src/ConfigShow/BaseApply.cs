@@ -53,7 +53,7 @@ namespace SelbeZo.ConfigShow
         public BaseApply(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            Var_Point = (ushort)info.GetUInt16("Var_Point");
+            Var_Point = info.GetUInt16("Var_Point");
             Var_Position = (Cpoint)info.GetValue("Var_Position", typeof(Cpoint));
             VarStrPoint = Var_Point.ToString("X4");
         }

@@ -167,7 +167,7 @@ namespace SelbeZo.ConfigShow
 		{
 			get
 			{
-				return 23073;
+				return 0x5A21;
 			}
 		}
 		public override bool CheckRange(ushort us)

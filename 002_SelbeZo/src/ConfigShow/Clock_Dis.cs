@@ -217,8 +217,7 @@ namespace SelbeZo.ConfigShow
         }
         public override ShowBase New()
         {
-            ShowBase sb = new Clock_Dis();
-            return (ShowBase)sb;
+            return new Clock_Dis();
         }
         #region 基本方法定义
         /// <summary>

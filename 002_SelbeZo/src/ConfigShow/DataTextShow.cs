@@ -112,10 +112,10 @@ namespace SelbeZo.ConfigShow
         }
         public override void SetPosition(System.Drawing.Rectangle rect)
         {
-            Cpoint big = new Cpoint();
-            big.X = (ushort)rect.Left;
-            big.Y = (ushort)rect.Top;
-            Var_Position = big;
+            Cpoint pos = new Cpoint();
+            pos.X = (ushort)rect.Left;
+            pos.Y = (ushort)rect.Top;
+            Var_Position = pos;
             base.SetPosition(rect);
         }
         ushort _Var_Point;

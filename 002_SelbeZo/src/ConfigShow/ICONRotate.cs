@@ -37,7 +37,7 @@ namespace SelbeZo.ConfigShow
 
 		public ICONRotate()
 		{
-			Icon_lib = 0x00000017;
+			Icon_lib = 23;
 			// Goes through the setter so that Xc and Yc start at 0.
 			VarDis_Positon = "0,0";
 		}
@@ -390,8 +390,8 @@ namespace SelbeZo.ConfigShow
 		/// </summary>
 		public override bool CheckRange(ushort us)
 		{
-			ushort Desc_Address = (ushort)(Desc_Point + 0x0014);
-			if ((us >= Desc_Point) && (us <= Desc_Address))
+			ushort end = (ushort)(Desc_Point + 0x0014);
+			if ((us >= Desc_Point) && (us <= end))
 				return true;
 			return false;
 		}
@@ -445,8 +445,8 @@ namespace SelbeZo.ConfigShow
 			Yc = (ushort)((bt[10+6] << 8) + bt[11+6]);
 			// The two bytes are joined without a sign, so V_Begain and V_End come back in
 			// 0..65535.
-			V_Begain = (int)((bt[12+6] << 8) + bt[13+6]);
-			V_End = (int)((bt[14+6] << 8) + bt[15+6]);
+			V_Begain = (bt[12+6] << 8) + bt[13+6];
+			V_End = (bt[14+6] << 8) + bt[15+6];
 			AL_Begain = (ushort)((bt[16+6] << 8) + bt[17+6]);
 			AL_End = (ushort)((bt[18+6] << 8) + bt[19+6]);
 			VP_Mode = bt[20+6];
@@ -454,11 +454,11 @@ namespace SelbeZo.ConfigShow
 
             // Takes the first .ico file in DD_SET whose name starts with Icon_lib in decimal and
             // no further digit. If none matches, ICOFileName keeps its previous value.
-            string[] Str_Ags = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
-            Str_Ags = Array.FindAll(Str_Ags, f => !char.IsDigit(System.IO.Path.GetFileName(f)[Icon_lib.ToString().Length]));
-            if (Str_Ags.Length > 0)
+            string[] files = System.IO.Directory.GetFiles(Globel.PrjFilePath + "\\DD_SET\\", Icon_lib.ToString() + "*.ico");
+            files = Array.FindAll(files, f => !char.IsDigit(System.IO.Path.GetFileName(f)[Icon_lib.ToString().Length]));
+            if (files.Length > 0)
             {
-                ICOFileName = System.IO.Path.GetFileName(Str_Ags[0]);
+                ICOFileName = System.IO.Path.GetFileName(files[0]);
             }
 
 			Mode = bt[22+6];
@@ -471,34 +471,34 @@ namespace SelbeZo.ConfigShow
 
         public override ShowBase Clone()
         {
-            ICONRotate AlmTable = new ICONRotate();
-            AlmTable.Var_Point = Var_Point;
-            AlmTable.Var_Position = Var_Position;
-            AlmTable.ICon_ID = ICon_ID;
-            AlmTable.Icon_lib = Icon_lib;
-            AlmTable.Xc = Xc;
-            AlmTable.Yc = Yc;
-            AlmTable.ICon_Xc = ICon_Xc;
-            AlmTable.ICon_Yc = ICon_Yc;
-            AlmTable.V_Begain = V_Begain;
-            AlmTable.V_End = V_End;
-            AlmTable.AL_Begain = AL_Begain;
-            AlmTable.AL_End = AL_End;
+            ICONRotate copy = new ICONRotate();
+            copy.Var_Point = Var_Point;
+            copy.Var_Position = Var_Position;
+            copy.ICon_ID = ICon_ID;
+            copy.Icon_lib = Icon_lib;
+            copy.Xc = Xc;
+            copy.Yc = Yc;
+            copy.ICon_Xc = ICon_Xc;
+            copy.ICon_Yc = ICon_Yc;
+            copy.V_Begain = V_Begain;
+            copy.V_End = V_End;
+            copy.AL_Begain = AL_Begain;
+            copy.AL_End = AL_End;
             // Set through the property so that the copy's DataLen is derived. DataLen is then
             // copied explicitly below.
-            AlmTable.VP_Mode = VP_Mode;
-            AlmTable.Mode = Mode;
+            copy.VP_Mode = VP_Mode;
+            copy.Mode = Mode;
 
-            AlmTable.Var_MS = Var_MS;
-            AlmTable.ICOFileName = ICOFileName;
+            copy.Var_MS = Var_MS;
+            copy.ICOFileName = ICOFileName;
 
-            AlmTable.VarDis_Positon = Xc.ToString() + "," + Yc.ToString();
-            AlmTable.VarStrPoint = Var_Point.ToString("X4");
-            AlmTable.Desc_Point = Desc_Point;
-            AlmTable.VarDescAddress = VarDescAddress;
-            AlmTable.DataConfig = DataConfig;
-            AlmTable.DataLen = DataLen;
-            return AlmTable; 
+            copy.VarDis_Positon = Xc.ToString() + "," + Yc.ToString();
+            copy.VarStrPoint = Var_Point.ToString("X4");
+            copy.Desc_Point = Desc_Point;
+            copy.VarDescAddress = VarDescAddress;
+            copy.DataConfig = DataConfig;
+            copy.DataLen = DataLen;
+            return copy; 
         }
 
         /// <summary>
@@ -507,34 +507,34 @@ namespace SelbeZo.ConfigShow
         /// </summary>
         public override ShowBase Clone(string VarAdder)
         {
-            ICONRotate AlmTable = new ICONRotate();
-            AlmTable.Var_Point = Var_Point;
-            AlmTable.Var_Position = Var_Position;
-            AlmTable.ICon_ID = ICon_ID;
-            AlmTable.Icon_lib = Icon_lib;
-            AlmTable.Xc = Xc;
-            AlmTable.Yc = Yc;
-            AlmTable.ICon_Xc = ICon_Xc;
-            AlmTable.ICon_Yc = ICon_Yc;
-            AlmTable.V_Begain = V_Begain;
-            AlmTable.V_End = V_End;
-            AlmTable.AL_Begain = AL_Begain;
-            AlmTable.AL_End = AL_End;
-            AlmTable.VP_Mode = VP_Mode;
-            AlmTable.Mode = Mode;
+            ICONRotate copy = new ICONRotate();
+            copy.Var_Point = Var_Point;
+            copy.Var_Position = Var_Position;
+            copy.ICon_ID = ICon_ID;
+            copy.Icon_lib = Icon_lib;
+            copy.Xc = Xc;
+            copy.Yc = Yc;
+            copy.ICon_Xc = ICon_Xc;
+            copy.ICon_Yc = ICon_Yc;
+            copy.V_Begain = V_Begain;
+            copy.V_End = V_End;
+            copy.AL_Begain = AL_Begain;
+            copy.AL_End = AL_End;
+            copy.VP_Mode = VP_Mode;
+            copy.Mode = Mode;
 
-            AlmTable.Var_MS = Var_MS;
-            AlmTable.ICOFileName = ICOFileName;
+            copy.Var_MS = Var_MS;
+            copy.ICOFileName = ICOFileName;
 
-            AlmTable.VarDis_Positon = Xc.ToString() + "," + Yc.ToString();
-            AlmTable.VarStrPoint = Var_Point.ToString("X4");
-            AlmTable.Desc_Point = Desc_Point;
-            AlmTable.VarDescAddress = VarDescAddress;
+            copy.VarDis_Positon = Xc.ToString() + "," + Yc.ToString();
+            copy.VarStrPoint = Var_Point.ToString("X4");
+            copy.Desc_Point = Desc_Point;
+            copy.VarDescAddress = VarDescAddress;
             // Overrides the address set two lines above.
-            AlmTable.VarStrPoint = VarAdder;
-            AlmTable.DataConfig = DataConfig;
-            AlmTable.DataLen = DataLen;
-            return AlmTable; 
+            copy.VarStrPoint = VarAdder;
+            copy.DataConfig = DataConfig;
+            copy.DataLen = DataLen;
+            return copy; 
         }
 	}
 }

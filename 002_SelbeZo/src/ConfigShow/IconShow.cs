@@ -20,7 +20,7 @@ namespace SelbeZo.ConfigShow
 
         public override ShowBase New()
         {
-            return (ShowBase)new IconShow();
+            return new IconShow();
         }
 
         public override string Desc
@@ -185,7 +185,7 @@ namespace SelbeZo.ConfigShow
         {
             get
             {
-                return (ushort)0x5A00;
+                return 0x5A00;
             }
         }
         //变量地址在描述地址起16字节以内才返回真.
@@ -206,8 +206,8 @@ namespace SelbeZo.ConfigShow
         public override void GetData()
         {
             base.GetData();
-            this.Data[4] = (byte)0x00;
-            this.Data[5] = (byte)8;
+            this.Data[4] = 0x00;
+            this.Data[5] = 8;
             this.Data[6] = (byte)(Var_Point >> 8);
             this.Data[7] = (byte)Var_Point;
             this.Data[8] = (byte)(Var_Position.X >> 8);
@@ -244,7 +244,7 @@ namespace SelbeZo.ConfigShow
             V_Max = (ushort)((bt[14] << 8) + bt[15]);
             Icon_Min = (ushort)((bt[16] << 8) + bt[17]);
             Icon_Max = (ushort)((bt[18] << 8) + bt[19]);
-            Icon_lib = (byte)bt[20];
+            Icon_lib = bt[20];
             // Finds a file in the project's DD_SET folder whose name starts with the library
             // number and keeps the first match. Library 5, for example, matches "5a.ico" but not
             // "51.ico". If nothing matches, ICOFileName keeps its previous value.
@@ -295,7 +295,7 @@ namespace SelbeZo.ConfigShow
             info.VarDescAddress = VarDescAddress;
             info.DataConfig = DataConfig;
             info.DataLen = DataLen;
-            return (ShowBase)info;
+            return info;
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace SelbeZo.ConfigShow
             info.VarStrPoint = VarAdder;
             info.DataConfig = DataConfig;
             info.DataLen = DataLen;
-            return (ShowBase)info;
+            return info;
         }
     }
 }

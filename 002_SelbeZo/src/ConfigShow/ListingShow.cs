@@ -98,12 +98,12 @@ namespace SelbeZo.ConfigShow
                 this.Var_Point = info.GetUInt16("Var_Point");
                 this.Var_Position = (Cpoint)info.GetValue("Var_Position", typeof(Cpoint));
 
-				this.Tab_X_Num = (byte)info.GetByte("Tab_X_Num");
-				this.Tab_Y_Num = (byte)info.GetByte("Tab_Y_Num");
-				this.Tab_X_Start = (byte)info.GetByte("Tab_X_Start");
-				this.Tab_Y_Start = (byte)info.GetByte("Tab_Y_Start");
-				this.Unit_Data_Num = (byte)info.GetByte("Unit_Data_Num");
-				this.Encode_Mode = (byte)info.GetByte("Encode_Mode");
+				this.Tab_X_Num = info.GetByte("Tab_X_Num");
+				this.Tab_Y_Num = info.GetByte("Tab_Y_Num");
+				this.Tab_X_Start = info.GetByte("Tab_X_Start");
+				this.Tab_Y_Start = info.GetByte("Tab_Y_Start");
+				this.Unit_Data_Num = info.GetByte("Unit_Data_Num");
+				this.Encode_Mode = info.GetByte("Encode_Mode");
 				this.Text_Start = (Cpoint)info.GetValue("Text_Start",typeof(Cpoint));
 				this.Text_End = (Cpoint)info.GetValue("Text_End",typeof(Cpoint));
 
@@ -116,8 +116,8 @@ namespace SelbeZo.ConfigShow
 				this.FontX_Dot = info.GetByte("FontX_Dot");
 				this.FontY_Dot = info.GetByte("FontY_Dot");
 				
-				this.Tab_X_Adj_Mod = (byte)info.GetByte("Tab_X_Adj_Mod");
-				this.Tab_Y_Adj_Mod = (byte)info.GetByte("Tab_Y_Adj_Mod");
+				this.Tab_X_Adj_Mod = info.GetByte("Tab_X_Adj_Mod");
+				this.Tab_Y_Adj_Mod = info.GetByte("Tab_Y_Adj_Mod");
                 this.ShowColorLine = (Color)info.GetValue("ShowColorLine", typeof(Color));
                 this.ShowColorText = (Color)info.GetValue("ShowColorText", typeof(Color));
 				// The hex text fields are rebuilt from the numeric values, because they are not
@@ -535,18 +535,18 @@ namespace SelbeZo.ConfigShow
 		{
 			//得到基本数据封头数据
 			base.GetData();
-			((byte[])this.Data)[4] = 0;
-			((byte[])this.Data)[5] = 12;
-			((byte[])this.Data)[6] = (byte)(this.Var_Point >> 8);
-			((byte[])this.Data)[7] = (byte)(this.Var_Point);
-			((byte[])this.Data)[8] = this.Tab_X_Num;//X方向表格块数
+			this.Data[4] = 0;
+			this.Data[5] = 12;
+			this.Data[6] = (byte)(this.Var_Point >> 8);
+			this.Data[7] = (byte)(this.Var_Point);
+			this.Data[8] = this.Tab_X_Num;//X方向表格块数
 
-			((byte[])this.Data)[9] = this.Tab_Y_Num;//Y方向表格块数
+			this.Data[9] = this.Tab_Y_Num;//Y方向表格块数
 
-			((byte[])this.Data)[10] = this.Tab_X_Start;//表格X方向起始
-			((byte[])this.Data)[11] = this.Tab_Y_Start;	//表格Y方向起始
+			this.Data[10] = this.Tab_X_Start;//表格X方向起始
+			this.Data[11] = this.Tab_Y_Start;	//表格Y方向起始
 
-			((byte[])this.Data)[12] = this.Unit_Data_Num;//表格堆叠层数
+			this.Data[12] = this.Unit_Data_Num;//表格堆叠层数
 			
 			// Byte 13 packs the layout mode into the low bits and three inverted flags above it.
 			// Bit 5 (32) is set when Disborder is false, bit 6 (64) when AutoFormat is false, and
@@ -562,12 +562,12 @@ namespace SelbeZo.ConfigShow
 			if (!this.Encode_CharSpacing)
 				a = (byte)(a | 128);
 			else a = (byte)(a & 127);
-			((byte[])this.Data)[13] = a; //编码方式
+			this.Data[13] = a; //编码方式
 
-			((byte[])this.Data)[14] = (byte)(this.Text_Start.X >> 8);
-			((byte[])this.Data)[15] = (byte)this.Text_Start.X;
-			((byte[])this.Data)[16] = (byte)(this.Text_Start.Y >> 8);
-			((byte[])this.Data)[17] = (byte)this.Text_Start.Y;//文字起始位置
+			this.Data[14] = (byte)(this.Text_Start.X >> 8);
+			this.Data[15] = (byte)this.Text_Start.X;
+			this.Data[16] = (byte)(this.Text_Start.Y >> 8);
+			this.Data[17] = (byte)this.Text_Start.Y;//文字起始位置
 
 			// The end corner written to the panel is clamped into the screen. Any coordinate at or
 			// beyond Globel.Width or Globel.Height becomes that size minus one. Example: with
@@ -579,23 +579,23 @@ namespace SelbeZo.ConfigShow
 			if (Text_End.Y < Globel.Height)
 				as2 = Text_End.Y;
 
-			((byte[])this.Data)[18] = (byte)(as1 >> 8);
-			((byte[])this.Data)[19] = (byte)as1;
-			((byte[])this.Data)[20] = (byte)(as2 >> 8);
-			((byte[])this.Data)[21] = (byte)as2;//文字结束位置
+			this.Data[18] = (byte)(as1 >> 8);
+			this.Data[19] = (byte)as1;
+			this.Data[20] = (byte)(as2 >> 8);
+			this.Data[21] = (byte)as2;//文字结束位置
 
-			((byte[])this.Data)[22] =(byte)(Color_Line >> 8);
-			((byte[])this.Data)[23] = (byte)Color_Line;
-			((byte[])this.Data)[24] = (byte)(Color_Text >> 8); 
-			((byte[])this.Data)[25] = (byte)Color_Text;
+			this.Data[22] =(byte)(Color_Line >> 8);
+			this.Data[23] = (byte)Color_Line;
+			this.Data[24] = (byte)(Color_Text >> 8); 
+			this.Data[25] = (byte)Color_Text;
 
-			((byte[])this.Data)[26] = Font0_Id;
-			((byte[])this.Data)[27] = Font1_Id;
-			((byte[])this.Data)[28] = FontX_Dot;
-			((byte[])this.Data)[29] = FontY_Dot;
+			this.Data[26] = Font0_Id;
+			this.Data[27] = Font1_Id;
+			this.Data[28] = FontX_Dot;
+			this.Data[29] = FontY_Dot;
 
-			((byte[])this.Data)[30] = Tab_X_Adj_Mod;
-			((byte[])this.Data)[31] = Tab_Y_Adj_Mod;
+			this.Data[30] = Tab_X_Adj_Mod;
+			this.Data[31] = Tab_Y_Adj_Mod;
 		}
 		public override void CreatFromByte(byte[] bt)
 		{

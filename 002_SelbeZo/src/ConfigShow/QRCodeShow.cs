@@ -119,7 +119,7 @@ namespace SelbeZo.ConfigShow
         {
             get
             {
-                return 23077;
+                return 0x5A25;
             }
         }
         public override bool CheckRange(UInt16 us)
@@ -173,8 +173,7 @@ namespace SelbeZo.ConfigShow
             QRCodeShow sb = new QRCodeShow();
             sb.Desc_Point = Desc_Point;
             sb.Pic_Id = Pic_Id;
-            // Cpoint is copied by reference or by value depending on its type, so the copy may
-            // share the position object.
+            // Cpoint is a struct, so the copy gets its own position value.
             sb.Var_Position = Var_Position;
             sb.ICOFileName = ICOFileName;
             sb.Var_MS = Var_MS;

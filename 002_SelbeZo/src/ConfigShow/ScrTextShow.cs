@@ -23,7 +23,7 @@ namespace SelbeZo.ConfigShow
         {
             this.FontX_Dot = 8;
             this.FontY_Dot = 8;
-            this.Encode_Mode = (byte)0;
+            this.Encode_Mode = 0;
             this.DataConfig = "串口屏";
         }
         public override ShowBase New()
@@ -73,23 +73,23 @@ namespace SelbeZo.ConfigShow
         public ScrTextShow(SerializationInfo info, StreamingContext context)
             : base(info, context)
         {
-            this.Var_Point = (ushort)info.GetUInt16("Var_Point");
+            this.Var_Point = info.GetUInt16("Var_Point");
             this.Var_Position = (SelbeZo.ConfigInput.Cpoint)info.GetValue("Var_Position", typeof(SelbeZo.ConfigInput.Cpoint));
-            this.Color = (ushort)info.GetUInt16("Color");
+            this.Color = info.GetUInt16("Color");
             this.Text_Start = (SelbeZo.ConfigInput.Cpoint)info.GetValue("Text_Start", typeof(SelbeZo.ConfigInput.Cpoint));
             this.Text_End = (SelbeZo.ConfigInput.Cpoint)info.GetValue("Text_End", typeof(SelbeZo.ConfigInput.Cpoint));
-            this.Font0_Id = (byte)info.GetByte("Font0_Id");
-            this.Font1_Id = (byte)info.GetByte("Font1_Id");
-            this.FontX_Dot = (byte)info.GetByte("FontX_Dot");
-            this.FontY_Dot = (byte)info.GetByte("FontY_Dot");
-            this.Encode_Mode = (byte)info.GetByte("Encode_Mode");
-            this.Hor_Dis = (byte)info.GetByte("Hor_Dis");
+            this.Font0_Id = info.GetByte("Font0_Id");
+            this.Font1_Id = info.GetByte("Font1_Id");
+            this.FontX_Dot = info.GetByte("FontX_Dot");
+            this.FontY_Dot = info.GetByte("FontY_Dot");
+            this.Encode_Mode = info.GetByte("Encode_Mode");
+            this.Hor_Dis = info.GetByte("Hor_Dis");
             this.ShowColor = (System.Drawing.Color)info.GetValue("ShowColor", typeof(System.Drawing.Color));
             this._TextColor = this.Color.ToString("X4");
             this.VarStrPoint = this.Var_Point.ToString("X4");
-            this.FRolling_Mode = (byte)info.GetByte("Rolling_Mode");
-            this.FRolling_Dis = (byte)info.GetByte("Rolling_Dis");
-            this.Adjust_Mode = (byte)info.GetByte("Alignment");
+            this.FRolling_Mode = info.GetByte("Rolling_Mode");
+            this.FRolling_Dis = info.GetByte("Rolling_Dis");
+            this.Adjust_Mode = info.GetByte("Alignment");
             // The text length is not stored under its own key; DataLen, which the base restores,
             // holds it.
             this.FText_Length = (ushort)this.DataLen;
@@ -143,27 +143,24 @@ namespace SelbeZo.ConfigShow
         /// </summary>
         public override void SetPosition(Rectangle rect)
         {
-            Cpoint p1, p2;
-            p2 = new Cpoint();
-            p1 = p2;
+            Cpoint p1 = new Cpoint();
             p1.X = (ushort)rect.Left;
             p1.Y = (ushort)rect.Top;
             this.Var_Position = p1;
             this.Text_Start = this.Var_Position;
-            p2 = new Cpoint();
-            p1 = p2;
+            p1 = new Cpoint();
             p1.X = (ushort)rect.Right;
             p1.Y = (ushort)rect.Bottom;
             this.Text_End = p1;
             base.SetPosition(rect);
         }
 
-        private ushort em;
+        private ushort _Var_Point;
 
         /// <summary>
         /// 显示变量指针
         /// </summary>
-        public ushort Var_Point { get { return this.em; } set { this.em = value; } }
+        public ushort Var_Point { get { return this._Var_Point; } set { this._Var_Point = value; } }
 
         /// <summary>
         /// Works like TextColor: the text is always kept, and Var_Point changes only when the text
@@ -185,7 +182,7 @@ namespace SelbeZo.ConfigShow
                 }
             }
         }
-        private Cpoint en;
+        private Cpoint _Var_Position;
 
         private Color _ShowColor;
 
@@ -195,13 +192,13 @@ namespace SelbeZo.ConfigShow
         /// <summary>
         /// 显示位置
         /// </summary>
-        public Cpoint Var_Position { get { return this.en; } set { this.en = value; } }
-        private UInt16 eo;
+        public Cpoint Var_Position { get { return this._Var_Position; } set { this._Var_Position = value; } }
+        private UInt16 _Color;
 
         /// <summary>
         /// 颜色初值
         /// </summary>
-        public UInt16 Color { get { return this.eo; } set { this.eo = value; } }
+        public UInt16 Color { get { return this._Color; } set { this._Color = value; } }
 
         /// <summary>
         /// 界面显示颜色
@@ -218,7 +215,7 @@ namespace SelbeZo.ConfigShow
                 int c = this.Color;
 
                 r = (byte)(c >> 8);
-                if (((byte)(r & 0x80)) == 0)//0时保持原始数据，1还原数据
+                if ((r & 0x80) == 0)//0时保持原始数据，1还原数据
                 {
                     r = (byte)(r & 0xF8);//低三位无效
                 }
@@ -230,18 +227,18 @@ namespace SelbeZo.ConfigShow
                 // Shifting left by 5 and then right by 8 leaves the six green bits at the top of
                 // the byte. The byte cast drops the red bits above them.
                 g = (byte)(this.Color << 5 >> 8);
-                if(((byte)(g & 0x80)) == 0)
+                if((g & 0x80) == 0)
                     g = (byte)(g & 0xFC);//&=0xFC低二位无效
                 else
                     g = (byte)(g | 0x03);
                 b = (byte)(this.Color << 3);
-                if (((byte)(b & 0x80)) == 0)
+                if ((b & 0x80) == 0)
                     b = (byte)(b & 0xF8);//&=0xF8低三位无效
                 else
                     b = (byte)(b | 0x07);
 
                 // The mask applies to the whole sum, because & binds looser than +.
-                int xx = ((int)r << 16) + ((int)g << 8) + (int)b & 0x0FFFFFF;
+                int xx = (r << 16) + (g << 8) + b & 0x0FFFFFF;
                 // FromArgb(int) would take alpha from the top byte, which is zero here, so alpha
                 // is forced to 0xFF.
                 return System.Drawing.Color.FromArgb(0xFF, System.Drawing.Color.FromArgb(xx));
@@ -252,18 +249,18 @@ namespace SelbeZo.ConfigShow
             }
         }
 
-        private Cpoint ep;
+        private Cpoint _Text_Start;
 
-        private Cpoint eq;
+        private Cpoint _Text_End;
         /// <summary>
         /// 滚动显示起始位置
         /// </summary>
-        public Cpoint Text_Start { get { return this.ep; } set { this.ep = value; } }
+        public Cpoint Text_Start { get { return this._Text_Start; } set { this._Text_Start = value; } }
 
         /// <summary>
         /// 滚动显示结束位置
         /// </summary>
-        public Cpoint Text_End { get { return this.eq; } set { this.eq = value; } }
+        public Cpoint Text_End { get { return this._Text_End; } set { this._Text_End = value; } }
 
         private byte FRolling_Mode;
 
@@ -325,40 +322,40 @@ namespace SelbeZo.ConfigShow
         /// </summary>
         public byte Font1_Id { get { return this.FFont1_Id; } set { if (value > 0 && value < 23) this.FFont1_Id = 23; else this.FFont1_Id = value; } }
 
-        private byte er;
+        private byte _FontX_Dot;
 
         /// <summary>
         /// 字体宽度
         /// </summary>
-        public byte FontX_Dot { get { return this.er; } set { this.er = value; } }
+        public byte FontX_Dot { get { return this._FontX_Dot; } set { this._FontX_Dot = value; } }
 
-        private byte es;
+        private byte _FontY_Dot;
 
         /// <summary>
         /// 字体高度
         /// </summary>
-        public byte FontY_Dot { get { return this.es; } set { this.es = value; } }
+        public byte FontY_Dot { get { return this._FontY_Dot; } set { this._FontY_Dot = value; } }
 
-        private byte et;
+        private byte _Encode_Mode;
 
         /// <summary>
         /// 编码模式
         /// </summary>
-        public byte Encode_Mode { get { return this.et; } set { this.et = value; } }
+        public byte Encode_Mode { get { return this._Encode_Mode; } set { this._Encode_Mode = value; } }
 
-        private byte eu;
+        private byte _Hor_Dis;
 
         /// <summary>
         /// 横向间距
         /// </summary>
-        public byte Hor_Dis { get { return this.eu; } set { this.eu = value; } }
+        public byte Hor_Dis { get { return this._Hor_Dis; } set { this._Hor_Dis = value; } }
 
-        private byte ev;
+        private byte _Ver_Dis;
 
         /// <summary>
         /// 纵向间距
         /// </summary>
-        public byte Ver_Dis { get { return this.ev; } set { this.ev = value; } }
+        public byte Ver_Dis { get { return this._Ver_Dis; } set { this._Ver_Dis = value; } }
         #region 指令相关
         /// <summary>
         /// 指令ID

@@ -163,10 +163,10 @@ namespace SelbeZo.ConfigShow
             {
                 _VarStrPoint = value;
 
-                ushort ProcessType = 0;
-                if (ushort.TryParse(_VarStrPoint, System.Globalization.NumberStyles.HexNumber, null, out ProcessType))
+                ushort varPoint = 0;
+                if (ushort.TryParse(_VarStrPoint, System.Globalization.NumberStyles.HexNumber, null, out varPoint))
                 {
-                    Var_Point = ProcessType;
+                    Var_Point = varPoint;
                 }
             }
         }
@@ -372,8 +372,8 @@ namespace SelbeZo.ConfigShow
         {
             // The range is inclusive: Desc_Point through Desc_Point+18. The sum wraps in ushort,
             // so a Desc_Point of 0xFFF0 gives an upper bound of 0x0002, and no value then matches.
-            ushort button_Point = (ushort)(Desc_Point + 18);
-            if (us >= Desc_Point && us <= button_Point) return true;
+            ushort end = (ushort)(Desc_Point + 18);
+            if (us >= Desc_Point && us <= end) return true;
             else return false;
         }
 
