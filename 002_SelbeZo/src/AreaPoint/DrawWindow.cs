@@ -24,7 +24,7 @@ namespace SelbeZo.AreaPoint
         public int IntH = -1;
         internal DrawRectangle o=null;
         private bool fdiskeyboard;
-        private string jo;
+        private string sel;
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -159,11 +159,11 @@ namespace SelbeZo.AreaPoint
         {
             set
             {
-                this.jo = value;
+                this.sel = value;
             }
             get
             {
-                return this.jo;
+                return this.sel;
 
             }
         }
@@ -289,7 +289,7 @@ namespace SelbeZo.AreaPoint
                                 // coordinates, not in the file's own pixels.
                                 Bitmap Src = new Bitmap(FileName);
                                 Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
-                                Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Bitmap CutImg = Cut(Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
                                 Src.Dispose();
                                 Cimg.Dispose();
                                 // CutPoint is where the cut image is drawn on the canvas, which
@@ -316,7 +316,7 @@ namespace SelbeZo.AreaPoint
                             {
                                 Bitmap Src = new Bitmap(FileName);
                                 Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
-                                Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Bitmap CutImg = Cut(Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
                                 Src.Dispose();
                                 Cimg.Dispose();
                                 // The popup menu keeps its drawing position as two separate X and
@@ -345,7 +345,7 @@ namespace SelbeZo.AreaPoint
                             {
                                 Bitmap Src = new Bitmap(FileName);
                                 Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
-                                Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Bitmap CutImg = Cut(Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
                                 Src.Dispose();
                                 Cimg.Dispose();
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.RtcInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.RtcInput)o.configObject).Area_KB_Positon.Y);
@@ -374,7 +374,7 @@ namespace SelbeZo.AreaPoint
                             {
                                 Bitmap Src = new Bitmap(FileName);
                                 Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
-                                Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Bitmap CutImg = Cut(Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
                                 Src.Dispose();
                                 Cimg.Dispose();
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.TextInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.TextInput)o.configObject).Area_KB_Positon.Y);
@@ -402,7 +402,7 @@ namespace SelbeZo.AreaPoint
                             {
                                 Bitmap Src = new Bitmap(FileName);
                                 Bitmap Cimg = KiResizeImage(Src, Globel.Width, Globel.Height);
-                                Bitmap CutImg = Cut((Bitmap)Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
+                                Bitmap CutImg = Cut(Cimg, CutRect.X, CutRect.Y, CutRect.Width, CutRect.Height);
                                 Src.Dispose();
                                 Cimg.Dispose();
                                 drawCanvas1.CutPoint = new Point(((ConfigInput.GBKInput)o.configObject).Area_KB_Positon.X, ((ConfigInput.GBKInput)o.configObject).Area_KB_Positon.Y);

@@ -869,11 +869,9 @@ namespace SelbeZo.Core
             // overwrite them.
             VarAddress = "0000";
             CurrVarAddress = "0000";
-			_name = (string)info.GetString("Name");
-			_height = (int)info.GetInt32("Height");
-			_width = (int)info.GetInt32("Width");
-            // A stream written without an AutoVP entry makes GetBoolean throw; the catch leaves
-            // AutoVP at false so such a page still loads.
+			_name = info.GetString("Name");
+			_height = info.GetInt32("Height");
+			_width = info.GetInt32("Width");
             _items = (GraphicsList)info.GetValue("Items", typeof(GraphicsList));
             _PageParamList = (List<PageParam>)info.GetValue("PageParamList", typeof(List<PageParam>));
 			// The list must point back to this page before anything uses it as parentDocument.
@@ -885,6 +883,8 @@ namespace SelbeZo.Core
             VarAddress = info.GetString("VarAddress");
             SPAddress = info.GetString("SPAddress");
             CurrVarAddress = info.GetString("CurrVarAddress");
+            // A stream written without an AutoVP entry makes GetBoolean throw; the catch leaves
+            // AutoVP at false so such a page still loads.
             try
             {
                 AutoVP = info.GetBoolean("AutoVP");

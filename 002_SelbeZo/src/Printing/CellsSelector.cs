@@ -44,9 +44,9 @@ namespace SelbeZo.Printing
         void pCells_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button!=MouseButtons.Left) return;
-            Cell y = GetCellFromPoint(e.X,e.Y);
-            if (y == null) return;
-            y.Selected = !y.Selected;
+            Cell cell = GetCellFromPoint(e.X,e.Y);
+            if (cell == null) return;
+            cell.Selected = !cell.Selected;
             Redraw();
         }
 
@@ -57,11 +57,11 @@ namespace SelbeZo.Printing
         private Cell GetCellFromPoint(int x, int y)
         {
             if (PrintEngine == null || PrintEngine.Count == 0) return null;
-            for (int z = currentPage * PrintEngine.DocumentsPerPage; z < (currentPage + 1) * PrintEngine.DocumentsPerPage; z++)
+            for (int i = currentPage * PrintEngine.DocumentsPerPage; i < (currentPage + 1) * PrintEngine.DocumentsPerPage; i++)
             {
-                if (z >= PrintEngine.Count) return null;
-                Cell d = PrintEngine.Cells[z];
-                if (RectFromCell(d).Contains(new Point(x, y))) return d;
+                if (i >= PrintEngine.Count) return null;
+                Cell cell = PrintEngine.Cells[i];
+                if (RectFromCell(cell).Contains(new Point(x, y))) return cell;
             }
             return null;
         }
@@ -70,36 +70,36 @@ namespace SelbeZo.Printing
         {
             if (PrintEngine == null || (PrintEngine.Format==null || PrintEngine.Columns==0) || PrintEngine.Rows==0) return;
             // Pixels per millimetre at 96 DPI, about 3.78.
-            double z = 96 / 25.4;
+            double pxPerMm = 96 / 25.4;
             double sInc = 0.96;
-            double w = pCells.Width;
+            double panelWidth = pCells.Width;
             // Paper size is in hundredths of an inch, so an 827 wide sheet maps to about 794
             // pixels at 96 DPI; the zoom fits that into the panel.
-            double v = 96 * PrintEngine.Format.PageSettings.PaperSize.Width / 100;
-            zoomFactorX = w / v;
-            double s = pCells.Height;
-            double u = 96 * PrintEngine.Format.PageSettings.PaperSize.Height / 100;
-            zoomFactorY = s / u;
+            double paperWidthPx = 96 * PrintEngine.Format.PageSettings.PaperSize.Width / 100;
+            zoomFactorX = panelWidth / paperWidthPx;
+            double panelHeight = pCells.Height;
+            double paperHeightPx = 96 * PrintEngine.Format.PageSettings.PaperSize.Height / 100;
+            zoomFactorY = panelHeight / paperHeightPx;
             // Usable page height less margins, scaled and divided by rows; the 0.96 factor shrinks
             // each cell slightly. With 1169 height, 100 margins each, a zoom of 0.3 and 4 rows
             // this gives 84.
             cellHeight = Convert.ToInt32((PrintEngine.Format.PageSettings.PaperSize.Height - PrintEngine.Format.PageSettings.Margins.Top - PrintEngine.Format.PageSettings.Margins.Bottom) * zoomFactorY * sInc / PrintEngine.Rows);
             cellWidth = Convert.ToInt32((PrintEngine.Format.PageSettings.PaperSize.Width - PrintEngine.Format.PageSettings.Margins.Left - PrintEngine.Format.PageSettings.Margins.Right) * zoomFactorX * sInc / PrintEngine.Columns);
-            rowsSep = Convert.ToInt32(PrintEngine.Format.RowsSepHeight * zoomFactorY * z);
-            colsSep = Convert.ToInt32(PrintEngine.Format.ColumnsSepWidth * zoomFactorX * z);
+            rowsSep = Convert.ToInt32(PrintEngine.Format.RowsSepHeight * zoomFactorY * pxPerMm);
+            colsSep = Convert.ToInt32(PrintEngine.Format.ColumnsSepWidth * zoomFactorX * pxPerMm);
             // The outline covers all rows and columns from the scaled printable area origin.
             Rectangle r = PrintEngine.Format.PrintableArea;
-            r.X = Convert.ToInt32(r.X * z * zoomFactorX);
-            r.Y = Convert.ToInt32(r.Y * zoomFactorY * z);
+            r.X = Convert.ToInt32(r.X * pxPerMm * zoomFactorX);
+            r.Y = Convert.ToInt32(r.Y * zoomFactorY * pxPerMm);
             r.Height = cellHeight * PrintEngine.Rows;
             r.Width = cellWidth * PrintEngine.Columns;
             e.Graphics.DrawRectangle(Pens.Gray, r);
             // The page outline is drawn even when there are no cells.
             if (PrintEngine.Count == 0) return;
-            for (int l = currentPage * PrintEngine.DocumentsPerPage; l < (currentPage + 1) * PrintEngine.DocumentsPerPage; l++)
+            for (int i = currentPage * PrintEngine.DocumentsPerPage; i < (currentPage + 1) * PrintEngine.DocumentsPerPage; i++)
             {
-                if (l >= PrintEngine.Count) return;
-                DrawCell(e, PrintEngine.Cells[l]);
+                if (i >= PrintEngine.Count) return;
+                DrawCell(e, PrintEngine.Cells[i]);
             }
         }
 

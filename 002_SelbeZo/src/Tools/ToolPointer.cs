@@ -41,7 +41,7 @@ namespace SelbeZo.Tools
 
         }
         private bool _OnClick=false;
-        private DrawObject o1 = null;
+        private DrawObject pressedObject = null;
 
         public ToolPointer() { }
 
@@ -56,7 +56,7 @@ namespace SelbeZo.Tools
             {
                 int count = drawArea.Document.Items.Count;
                 // A card kept from an earlier release off it is dropped, so only this press counts.
-                o1 = null;
+                pressedObject = null;
                 
                 for (int i = 0; i < count; i++)
                 {
@@ -64,24 +64,24 @@ namespace SelbeZo.Tools
                     // handle; the first item in Items order that returns 0 wins.
                     if (drawArea.Document.Items[i].HitTest(newPoint) == 0)
                     {
-                        o1 = drawArea.Document.Items[i];
+                        pressedObject = drawArea.Document.Items[i];
                         break;
                     }
                 }
                 // The hit item must be a DrawRectangle or the cast throws.
-                if (o1 != null)
+                if (pressedObject != null)
                 {
-                    ((DrawRectangle)o1).Cutimage = true;
+                    ((DrawRectangle)pressedObject).Cutimage = true;
 
                     // IcoRotate cycles through 0..3 for types 105 and 109 only, so 3 becomes 4 and
                     // wraps to 0.
-                    if (((DrawRectangle)o1).f13Type == 105 ||((DrawRectangle)o1).f13Type == 109)
+                    if (((DrawRectangle)pressedObject).f13Type == 105 ||((DrawRectangle)pressedObject).f13Type == 109)
                     {
-                        ((DrawRectangle)o1).IcoRotate++;
-                        ((DrawRectangle)o1).IcoRotate = ((DrawRectangle)o1).IcoRotate % 4;
+                        ((DrawRectangle)pressedObject).IcoRotate++;
+                        ((DrawRectangle)pressedObject).IcoRotate = ((DrawRectangle)pressedObject).IcoRotate % 4;
                     }
                     drawArea.Refresh();
-                    o1.SetSelectedState(false);
+                    pressedObject.SetSelectedState(false);
                 }
             }
             else
@@ -171,17 +171,17 @@ namespace SelbeZo.Tools
 
             if (OnClick == true)
             {
-                if (o1 != null)
+                if (pressedObject != null)
                 {
                     // The card shows Cutimage only while the pointer is over its body.
-                    if (o1.HitTest(newPoint) != 0)
+                    if (pressedObject.HitTest(newPoint) != 0)
                     {
-                        ((DrawRectangle)o1).Cutimage = false;
+                        ((DrawRectangle)pressedObject).Cutimage = false;
                         drawArea.Refresh();
                     }
                     else
                     {
-                        ((DrawRectangle)o1).Cutimage = true;
+                        ((DrawRectangle)pressedObject).Cutimage = true;
                         drawArea.Refresh();
                     }
                 }
@@ -304,33 +304,33 @@ namespace SelbeZo.Tools
                 // Selection is cleared on every preview release; the card is reselected only when
                 // the release lands on its body.
                 drawArea.Document.Items.UnselectAll();
-                if (o1 != null)
+                if (pressedObject != null)
                 {                 
-                    if (o1.HitTest(newPoint) != 0)
+                    if (pressedObject.HitTest(newPoint) != 0)
                     {                        
-                        if (((DrawRectangle)o1).f13Type == 105 || ((DrawRectangle)o1).f13Type == 109)
-                            ((DrawRectangle)o1).Cutimage = false;
+                        if (((DrawRectangle)pressedObject).f13Type == 105 || ((DrawRectangle)pressedObject).f13Type == 109)
+                            ((DrawRectangle)pressedObject).Cutimage = false;
 
                         drawArea.Refresh();
                     }
                     else
                     {
                         // Types 1, 2, 5, 8, 9 and 100 raise PopImage; every other type clears it.
-                        if (((DrawRectangle)o1).f13Type == 105 || ((DrawRectangle)o1).f13Type == 109)
-                            ((DrawRectangle)o1).Cutimage = false;
+                        if (((DrawRectangle)pressedObject).f13Type == 105 || ((DrawRectangle)pressedObject).f13Type == 109)
+                            ((DrawRectangle)pressedObject).Cutimage = false;
 
                         // 播放音机、表达词
-                        if (((DrawRectangle)o1).f13Type == 1 || ((DrawRectangle)o1).f13Type == 2 || ((DrawRectangle)o1).f13Type == 5
-                            || ((DrawRectangle)o1).f13Type == 8 || ((DrawRectangle)o1).f13Type == 9 || ((DrawRectangle)o1).f13Type == 100)
-                            ((DrawRectangle)o1).PopImage = true;
+                        if (((DrawRectangle)pressedObject).f13Type == 1 || ((DrawRectangle)pressedObject).f13Type == 2 || ((DrawRectangle)pressedObject).f13Type == 5
+                            || ((DrawRectangle)pressedObject).f13Type == 8 || ((DrawRectangle)pressedObject).f13Type == 9 || ((DrawRectangle)pressedObject).f13Type == 100)
+                            ((DrawRectangle)pressedObject).PopImage = true;
                         else
-                            ((DrawRectangle)o1).PopImage = false;
+                            ((DrawRectangle)pressedObject).PopImage = false;
                         
-                        o1.SetSelectedState(true);
-                        ((DrawRectangle)o1).Cutimage = false;
-                        // o1 is cleared here only when released on the card; a release elsewhere
+                        pressedObject.SetSelectedState(true);
+                        ((DrawRectangle)pressedObject).Cutimage = false;
+                        // pressedObject is cleared here only when released on the card; a release elsewhere
                         // keeps it as the tracked card until the next press.
-                        o1 = null;
+                        pressedObject = null;
                         drawArea.Refresh();
                     }
                 }

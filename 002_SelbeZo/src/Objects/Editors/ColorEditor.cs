@@ -137,15 +137,15 @@ namespace SelbeZo.Objects.Editors
                 // Expands the 16-bit code back to 8 bits per channel; a set top bit fills the low
                 // bits with ones. Example: F800 gives red FF, green 00, blue 00.
                 byte r = (byte)(I >> 8);
-                if ((byte)(r & 0x80) == 0)
+                if ((r & 0x80) == 0)
                     r &= 0xF8;
                 else r |= 0x07;
                 byte g = (byte )( (I << 5) >> 8);
-                if ((byte)(g & 0x80) == 0)
+                if ((g & 0x80) == 0)
                     g &= 0xFC;
                 else g |= 0x03;
                 byte b = (byte)((I << 3));
-                if ((byte)(b & 0x80) == 0)
+                if ((b & 0x80) == 0)
                     b &= 0xF8;
                 else b |= 0x07;
 
