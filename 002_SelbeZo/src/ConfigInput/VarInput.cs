@@ -6,7 +6,7 @@ namespace SelbeZo.ConfigInput
 {
     /// <summary>
     /// 变量数据录入（触控类型 0x00，触控码 0xFE00/0xFD00）：按下后用键盘输入一个数值写到变量地址。
-    /// 属性名由 Form6 按名称绑定，拼写不能改（DisPositon、Area_KB_Positon、Cusor_Color 等）
+    /// 属性名由 frm_VarInput 按名称绑定，拼写不能改（DisPositon、Area_KB_Positon、Cusor_Color 等）
     /// </summary>
     [Serializable]
     public class VarInput : InputBase

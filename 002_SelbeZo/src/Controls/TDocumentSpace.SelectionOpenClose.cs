@@ -126,15 +126,14 @@ namespace SelbeZo.Controls
                                 // kind keeps the existing form and does not rebuild it.
                                 if (this.Frm_Property == null)
                                 {
-                                    this.Frm_Property = new Form6();
-                                    ((Form6) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
-                                    TextBox text = ((Form6) this.Frm_Property).Touch_area;
+                                    this.Frm_Property = new frm_VarInput();
+                                    ((frm_VarInput) this.Frm_Property).o = (SelbeZo.Objects.DrawRectangle) objArray[0];
                                     // Touch elements show their area as "left,top,right,bottom". A
                                     // rectangle at X=10, Y=20 with Width=100 and Height=40 gives
                                     // "10,20,110,60".
-                                    text.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
-                                    ((Form6) this.Frm_Property).FDocSpace = this;
-                                    ((Form6) this.Frm_Property).Show(this.dockPanel1);
+                                    ((frm_VarInput) this.Frm_Property).Touch_area.Text = string.Concat(new object[] { this.currRectangle.Rectangle.X, ",", this.currRectangle.Rectangle.Y, ",", this.currRectangle.Rectangle.Right, ",", this.currRectangle.Rectangle.Bottom });
+                                    ((frm_VarInput) this.Frm_Property).FDocSpace = this;
+                                    ((frm_VarInput) this.Frm_Property).Show(this.dockPanel1);
                                 }
                                 break;
 

@@ -17,7 +17,7 @@ namespace SelbeZo.Controls
     /// Docked right-hand panel that edits the VarInput config of the drawn object o. Most fields
     /// are data-bound to that object.
     /// </summary>
-    public class Form6 : DockContent
+    public class frm_VarInput : DockContent
     {
         internal TDocumentSpace FDocSpace = null;
         internal DrawRectangle o = null;
@@ -95,7 +95,7 @@ namespace SelbeZo.Controls
         private Label label9;
         private Label label8;
 
-        public Form6()
+        public frm_VarInput()
         {
             this.InitializeComponent();
         }
@@ -265,7 +265,7 @@ namespace SelbeZo.Controls
         private void checkBox1_CheckedChanged_1(object sender, EventArgs e)
         {
             // The flag is stored as 0xff for enabled and 0 for disabled, matching the test in
-            // Form6_Load.
+            // frm_VarInput_Load.
             if (this.checkBox1.Checked)
             {
                 ((VarInput)this.o.ConfigObject).Limits_En = 0xff;
@@ -334,7 +334,7 @@ namespace SelbeZo.Controls
         /// current row. Bindings are added first, so everything below works on the object's current
         /// values.
         /// </summary>
-        private void Form6_Load(object sender, EventArgs e)
+        private void frm_VarInput_Load(object sender, EventArgs e)
         {
             UIBindingData(true);
             this.VarName.Text = ((VarInput)this.o.ConfigObject).Var_Name;
@@ -968,11 +968,11 @@ namespace SelbeZo.Controls
             base.Controls.Add(this.Dis_Pass);
             base.DockAreas = DockAreas.DockRight;
             this.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            base.Name = "Form6";
+            base.Name = "frm_VarInput";
             base.ShowHint = DockState.DockRight;
             base.TabText = "变量数据录入";
             this.Text = "变量数据录入";
-            base.Load += new EventHandler(this.Form6_Load);
+            base.Load += new EventHandler(this.frm_VarInput_Load);
             this.NUM_Dot.EndInit();
             this.Num_int.EndInit();
             this.groupBox1.ResumeLayout(false);
@@ -1089,7 +1089,7 @@ namespace SelbeZo.Controls
         }
 
         /// <summary>
-        /// Stored as the decimal's text form, which Form6_Load parses back with int.TryParse.
+        /// Stored as the decimal's text form, which frm_VarInput_Load parses back with int.TryParse.
         /// </summary>
         private void numericUpDown6_ValueChanged(object sender, EventArgs e)
         {
