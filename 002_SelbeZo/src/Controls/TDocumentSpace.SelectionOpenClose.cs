@@ -750,7 +750,7 @@ namespace SelbeZo.Controls
         /// </summary>
         public bool CloseDocument()
         {
-            bool flag;
+            bool closed;
             try
             {
                 // The SelectionChanged handler is detached while rows are cleared, so clearing the
@@ -760,12 +760,12 @@ namespace SelbeZo.Controls
                 {
                     this.DoCloseDocument();
                     this.m_taskList.dgvPictureList.Rows.Clear();
-                    flag = true;
+                    closed = true;
                 }
                 else
                 {
                     this.DoCloseDocument();
-                    flag = true;
+                    closed = true;
                 }
                 // The handler is attached again on both the normal path and the failure path, so
                 // the list keeps responding after a close that went wrong.
@@ -773,7 +773,7 @@ namespace SelbeZo.Controls
             }
             catch
             {
-                flag = true;
+                closed = true;
                 this.m_taskList.dgvPictureList.SelectionChanged += new EventHandler(this.dgvPictureList_SelectionChanged);
             }
             // The panels are hidden after every close. DoOpenDocument shows them again when a
@@ -783,7 +783,7 @@ namespace SelbeZo.Controls
             this.m_Design.Hide();
             // The project list is re-read on every close, whether or not a document was open.
             this.ReadNPrj();
-            return flag;
+            return closed;
         }
     }
 }

@@ -180,15 +180,15 @@ namespace SelbeZo.Controls
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
                     string selectedPath = folderBrowserDialog.SelectedPath;
-                    string path3 = selectedPath + "\\DD_SET";
-                    string path4 = selectedPath + "\\TFT";
-                    if (!Directory.Exists(path3))
+                    string targetDDSet = selectedPath + "\\DD_SET";
+                    string targetTFT = selectedPath + "\\TFT";
+                    if (!Directory.Exists(targetDDSet))
                     {
-                        Directory.CreateDirectory(path3);
+                        Directory.CreateDirectory(targetDDSet);
                     }
-                    if (!Directory.Exists(path4))
+                    if (!Directory.Exists(targetTFT))
                     {
-                        Directory.CreateDirectory(path4);
+                        Directory.CreateDirectory(targetTFT);
                     }
                     DirectoryInfo directoryInfo = new DirectoryInfo(path);
 
@@ -203,7 +203,7 @@ namespace SelbeZo.Controls
                             {
                                 // Only rows whose image file exists in the source DD_SET are
                                 // converted; missing images are skipped without any message.
-                                this.picConv(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString() + "_", m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString(), path3);
+                                this.picConv(m_taskList.dgvPictureList.Rows[i].Cells[0].Value.ToString() + "_", m_taskList.dgvPictureList.Rows[i].Cells[1].Value.ToString(), targetDDSet);
                             }
                             // This runs once for each row rather than once after the loop, and the
                             // same project file path is written every time.
@@ -211,8 +211,8 @@ namespace SelbeZo.Controls
                             i++;
                         }
                     }
-                    this.BuildInputBinFile(path3);
-                    this.BuildShowBinFile(path3);
+                    this.BuildInputBinFile(targetDDSet);
+                    this.BuildShowBinFile(targetDDSet);
                     GetFilelist getFilelist = new GetFilelist();
                     List<string> list = getFilelist.FileList(this.filepath + "//DD_SET//", "ico");
                     i = 0;
@@ -224,7 +224,7 @@ namespace SelbeZo.Controls
                         {
                             // Overwrites existing files, so saving twice into the same folder
                             // replaces what was there earlier.
-                            File.Copy(path + "\\" + list[i].ToString(), path3 + "\\" + list[i].ToString(), true);
+                            File.Copy(path + "\\" + list[i].ToString(), targetDDSet + "\\" + list[i].ToString(), true);
                         }
                         i++;
                     }
@@ -235,14 +235,14 @@ namespace SelbeZo.Controls
                     {
                         if (this.Get_DigitName(list[i].ToString()) >= 23)
                         {
-                            File.Copy(path + "\\" + list[i].ToString(), path3 + "\\" + list[i].ToString(), true);
+                            File.Copy(path + "\\" + list[i].ToString(), targetDDSet + "\\" + list[i].ToString(), true);
                         }
                         i++;
                     }
-                    string path5 = path + "\\CONFIG.txt";
-                    if (File.Exists(path5))
+                    string configFile = path + "\\CONFIG.txt";
+                    if (File.Exists(configFile))
                     {
-                        File.Copy(path5, path3 + "\\CONFIG.txt", true);
+                        File.Copy(configFile, targetDDSet + "\\CONFIG.txt", true);
                     }
                     if (File.Exists(this.documentFileName))
                     {
