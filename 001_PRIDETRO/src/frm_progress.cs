@@ -119,96 +119,86 @@ namespace PRIDETRO
 
             try
             {
-                MemoryStream memoryFADR = new MemoryStream();
-
                 long dumpFileLength;
                 string pngfile;
 
-                try
+                progressBar1.Maximum = this.frmBI.dgvPictureList.Rows.Count;
+                progressBar1.Value = 0;
+                pngfile = "";
+
+                //先检查文件长度，判断图片导入的偏移地址
+                dumpFile = new FileStream(saveICOName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+
+                dumpFileLength = dumpFile.Length;
+                // Image data starts after an index area of 131072*pixelAsBytes bytes, 262144
+                // at 16-bit. New images go after the current end of the file, and entries at
+                // other indices are kept.
+                if (dumpFileLength < (131072 * pixelAsBytes))
                 {
-                    progressBar1.Maximum = this.frmBI.dgvPictureList.Rows.Count;
-                    progressBar1.Value = 0;
-                    pngfile = "";
-
-                    //先检查文件长度，判断图片导入的偏移地址
-                    dumpFile = new FileStream(saveICOName, FileMode.OpenOrCreate, FileAccess.ReadWrite);
-
-                    dumpFileLength = dumpFile.Length;
-                    // Image data starts after an index area of 131072*pixelAsBytes bytes, 262144
-                    // at 16-bit. New images go after the current end of the file, and entries at
-                    // other indices are kept.
-                    if (dumpFileLength < (131072 * pixelAsBytes))
-                    {
-                        dumpFileLength = (131072 * pixelAsBytes);
-                    }
-
-                    for (int j = 0; j < frmBI.dgvPictureList.Rows.Count; j++)
-                    {
-                        // Int16 caps the index at 32767, so a non-negative index's entry ends
-                        // within the index area.
-                        Index = Convert.ToInt16(frmBI.dgvPictureList.Rows[j].Cells[0].Value.ToString());
-                        string[] size = frmBI.dgvPictureList.Rows[j].Cells[2].Value.ToString().Split('*');
-                        pngfile = frmBI.dgvPictureList.Rows[j].Cells[1].Value.ToString();
-
-                        // The byte cast keeps only the low 8 bits, so a size of 256 is stored as
-                        // 0.
-                        FADR[0] = (Byte)(Convert.ToInt16(size[0]));
-                        FADR[1] = (Byte)(Convert.ToInt16(size[1]));
-
-                        // The offset is stored in pixels, not bytes: 262144 at 16-bit becomes
-                        // 131072, written 00 02 00 00.
-                        FADR[2] = (Byte)(dumpFileLength / pixelAsBytes >> 24);
-                        FADR[3] = (Byte)(dumpFileLength / pixelAsBytes >> 16);
-                        FADR[4] = (Byte)(dumpFileLength / pixelAsBytes >> 8);
-                        FADR[5] = (Byte)(dumpFileLength / pixelAsBytes);
-
-                        //将尺寸Byte = 0 的变为Byte = 255
-                        W = (FADR[0] == 0 ? 255 : FADR[0]);
-                        H = (FADR[1] == 0 ? 255 : FADR[1]);
-
-                        //改变picfile 文件对应的大小，由于ico索引0占1Byte，索引1占1Byte，索引0、1不能为0，故若为0改为255表示256
-                        frmBI.changePicSize(W, H, System.IO.Path.Combine(this.frmBI.LPath.Text, pngfile));
-
-
-                        Color pixel = ((Bitmap)frmBI.fimg).GetPixel(0, 0);
-
-                        if (pixelAsBytes == 3)
-                        {
-                            FADR[6] = pixel.R;
-                            FADR[7] = pixel.G;
-                            FADR[8] = pixel.B;
-                        }
-                        else if (pixelAsBytes == 2)
-                        {
-                            Byte r = (Byte)(pixel.R & 0xF8);
-                            Byte g = (Byte)(pixel.G & 0xFC);
-                            Byte b = (Byte)(pixel.B & 0xF8);
-
-                            FADR[6] = (Byte)(r + (g >> 5));
-                            FADR[7] = (Byte)((g << 3) + (b >> 3));
-                        }
-
-
-                        // Each entry goes at the row's own index, not its position in the list, so
-                        // rows may fill the table in any order.
-                        dumpFile.Position = Index * 4 * pixelAsBytes;
-                        dumpFile.Write(FADR, 0, 4 * pixelAsBytes);
-
-                        saveBitmap(pngfile, dumpFileLength);
-
-                        // A 32*32 image at 16-bit, for example, advances the offset by 2048 bytes.
-                        dumpFileLength = dumpFileLength + W * H * pixelAsBytes; //下一张图的偏移量
-
-                        progressBar1.Value = progressBar1.Value + 1;
-                    }
-
-                    dumpFile.Close();
-                }
-                finally
-                {
-                    if (memoryFADR != null) ((IDisposable)memoryFADR).Dispose();
+                    dumpFileLength = (131072 * pixelAsBytes);
                 }
 
+                for (int j = 0; j < frmBI.dgvPictureList.Rows.Count; j++)
+                {
+                    // Int16 caps the index at 32767, so a non-negative index's entry ends
+                    // within the index area.
+                    Index = Convert.ToInt16(frmBI.dgvPictureList.Rows[j].Cells[0].Value.ToString());
+                    string[] size = frmBI.dgvPictureList.Rows[j].Cells[2].Value.ToString().Split('*');
+                    pngfile = frmBI.dgvPictureList.Rows[j].Cells[1].Value.ToString();
+
+                    // The byte cast keeps only the low 8 bits, so a size of 256 is stored as
+                    // 0.
+                    FADR[0] = (Byte)(Convert.ToInt16(size[0]));
+                    FADR[1] = (Byte)(Convert.ToInt16(size[1]));
+
+                    // The offset is stored in pixels, not bytes: 262144 at 16-bit becomes
+                    // 131072, written 00 02 00 00.
+                    FADR[2] = (Byte)(dumpFileLength / pixelAsBytes >> 24);
+                    FADR[3] = (Byte)(dumpFileLength / pixelAsBytes >> 16);
+                    FADR[4] = (Byte)(dumpFileLength / pixelAsBytes >> 8);
+                    FADR[5] = (Byte)(dumpFileLength / pixelAsBytes);
+
+                    //将尺寸Byte = 0 的变为Byte = 255
+                    W = (FADR[0] == 0 ? 255 : FADR[0]);
+                    H = (FADR[1] == 0 ? 255 : FADR[1]);
+
+                    //改变picfile 文件对应的大小，由于ico索引0占1Byte，索引1占1Byte，索引0、1不能为0，故若为0改为255表示256
+                    frmBI.changePicSize(W, H, System.IO.Path.Combine(this.frmBI.LPath.Text, pngfile));
+
+
+                    Color pixel = ((Bitmap)frmBI.fimg).GetPixel(0, 0);
+
+                    if (pixelAsBytes == 3)
+                    {
+                        FADR[6] = pixel.R;
+                        FADR[7] = pixel.G;
+                        FADR[8] = pixel.B;
+                    }
+                    else if (pixelAsBytes == 2)
+                    {
+                        Byte r = (Byte)(pixel.R & 0xF8);
+                        Byte g = (Byte)(pixel.G & 0xFC);
+                        Byte b = (Byte)(pixel.B & 0xF8);
+
+                        FADR[6] = (Byte)(r + (g >> 5));
+                        FADR[7] = (Byte)((g << 3) + (b >> 3));
+                    }
+
+
+                    // Each entry goes at the row's own index, not its position in the list, so
+                    // rows may fill the table in any order.
+                    dumpFile.Position = Index * 4 * pixelAsBytes;
+                    dumpFile.Write(FADR, 0, 4 * pixelAsBytes);
+
+                    saveBitmap(pngfile, dumpFileLength);
+
+                    // A 32*32 image at 16-bit, for example, advances the offset by 2048 bytes.
+                    dumpFileLength = dumpFileLength + W * H * pixelAsBytes; //下一张图的偏移量
+
+                    progressBar1.Value = progressBar1.Value + 1;
+                }
+
+                dumpFile.Close();
             }
             catch
             {
@@ -238,76 +228,66 @@ namespace PRIDETRO
 
             try
             {
-                MemoryStream memoryFADR = new MemoryStream();
-
                 string pngfile;
 
-                try
+                progressBar1.Maximum = this.frmBI.dgvPictureList.Rows.Count;
+                progressBar1.Value = 0;
+                pngfile = "";
+
+                // Create truncates an existing file, unlike the OpenOrCreate used when adding.
+                dumpFile = new FileStream(saveICOName, FileMode.Create, FileAccess.ReadWrite);
+
+                for (int j = 0; j < frmBI.dgvPictureList.Rows.Count; j++)
                 {
-                    progressBar1.Maximum = this.frmBI.dgvPictureList.Rows.Count;
-                    progressBar1.Value = 0;
-                    pngfile = "";
+                    Index = Convert.ToInt16(frmBI.dgvPictureList.Rows[j].Cells[0].Value.ToString());
+                    string[] size = frmBI.dgvPictureList.Rows[j].Cells[2].Value.ToString().Split('*');
+                    pngfile = frmBI.dgvPictureList.Rows[j].Cells[1].Value.ToString();
 
-                    // Create truncates an existing file, unlike the OpenOrCreate used when adding.
-                    dumpFile = new FileStream(saveICOName, FileMode.Create, FileAccess.ReadWrite);
+                    FADR[0] = (Byte)(Convert.ToInt16(size[0]));
+                    FADR[1] = (Byte)(Convert.ToInt16(size[1]));
 
-                    for (int j = 0; j < frmBI.dgvPictureList.Rows.Count; j++)
+                    FADR[2] = (Byte)(SaveICONLength / pixelAsBytes >> 24);
+                    FADR[3] = (Byte)(SaveICONLength / pixelAsBytes >> 16);
+                    FADR[4] = (Byte)(SaveICONLength / pixelAsBytes >> 8);
+                    FADR[5] = (Byte)(SaveICONLength / pixelAsBytes);
+
+                    //将尺寸Byte = 0 的变为Byte = 255
+                    W = (FADR[0] == 0 ? 255 : FADR[0]);
+                    H = (FADR[1] == 0 ? 255 : FADR[1]);
+
+                    //改变picfile 文件对应的大小，由于ico索引0占1Byte，索引1占1Byte，索引0、1不能为0，故若为0改为255表示256
+                    frmBI.changePicSize(W, H, System.IO.Path.Combine(this.frmBI.LPath.Text, pngfile));
+
+
+                    Color pixel = ((Bitmap)frmBI.fimg).GetPixel(0, 0);
+                    if (pixelAsBytes == 3)
                     {
-                        Index = Convert.ToInt16(frmBI.dgvPictureList.Rows[j].Cells[0].Value.ToString());
-                        string[] size = frmBI.dgvPictureList.Rows[j].Cells[2].Value.ToString().Split('*');
-                        pngfile = frmBI.dgvPictureList.Rows[j].Cells[1].Value.ToString();
-
-                        FADR[0] = (Byte)(Convert.ToInt16(size[0]));
-                        FADR[1] = (Byte)(Convert.ToInt16(size[1]));
-
-                        FADR[2] = (Byte)(SaveICONLength / pixelAsBytes >> 24);
-                        FADR[3] = (Byte)(SaveICONLength / pixelAsBytes >> 16);
-                        FADR[4] = (Byte)(SaveICONLength / pixelAsBytes >> 8);
-                        FADR[5] = (Byte)(SaveICONLength / pixelAsBytes);
-
-                        //将尺寸Byte = 0 的变为Byte = 255
-                        W = (FADR[0] == 0 ? 255 : FADR[0]);
-                        H = (FADR[1] == 0 ? 255 : FADR[1]);
-
-                        //改变picfile 文件对应的大小，由于ico索引0占1Byte，索引1占1Byte，索引0、1不能为0，故若为0改为255表示256
-                        frmBI.changePicSize(W, H, System.IO.Path.Combine(this.frmBI.LPath.Text, pngfile));
-
-
-                        Color pixel = ((Bitmap)frmBI.fimg).GetPixel(0, 0);
-                        if (pixelAsBytes == 3)
-                        {
-                            FADR[6] = pixel.R;
-                            FADR[7] = pixel.G;
-                            FADR[8] = pixel.B;
-                        }
-                        else if (pixelAsBytes == 2)
-                        {
-                            Byte r = (Byte)(pixel.R & 0xF8);
-                            Byte g = (Byte)(pixel.G & 0xFC);
-                            Byte b = (Byte)(pixel.B & 0xF8);
-
-                            FADR[6] = (Byte)(r + (g >> 5));
-                            FADR[7] = (Byte)((g << 3) + (b >> 3));
-
-                        }                        
-
-                        dumpFile.Position = Index * 4 * pixelAsBytes;
-                        dumpFile.Write(FADR, 0, 4 * pixelAsBytes);
-
-                        saveBitmap(pngfile, SaveICONLength);
-
-                        SaveICONLength = SaveICONLength + W * H * pixelAsBytes; //下一张图的偏移量
-
-                        progressBar1.Value = progressBar1.Value + 1;
+                        FADR[6] = pixel.R;
+                        FADR[7] = pixel.G;
+                        FADR[8] = pixel.B;
                     }
+                    else if (pixelAsBytes == 2)
+                    {
+                        Byte r = (Byte)(pixel.R & 0xF8);
+                        Byte g = (Byte)(pixel.G & 0xFC);
+                        Byte b = (Byte)(pixel.B & 0xF8);
 
-                    dumpFile.Close();
+                        FADR[6] = (Byte)(r + (g >> 5));
+                        FADR[7] = (Byte)((g << 3) + (b >> 3));
 
+                    }                        
+
+                    dumpFile.Position = Index * 4 * pixelAsBytes;
+                    dumpFile.Write(FADR, 0, 4 * pixelAsBytes);
+
+                    saveBitmap(pngfile, SaveICONLength);
+
+                    SaveICONLength = SaveICONLength + W * H * pixelAsBytes; //下一张图的偏移量
+
+                    progressBar1.Value = progressBar1.Value + 1;
                 }
-                finally
-                {
-                    if (memoryFADR != null) ((IDisposable)memoryFADR).Dispose();
-                }
+
+                dumpFile.Close();
             }
             catch
             {

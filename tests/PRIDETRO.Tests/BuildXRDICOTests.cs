@@ -189,7 +189,7 @@ namespace PRIDETRO.Tests
 
         [Theory]
         [InlineData("gone.png", "2*2")]
-        public void Build_MissingFileOrBadSize_FailsAndClosesFile(string name, string size)
+        public void Build_MissingFile_FailsAndClosesFile(string name, string size)
         {
             frm_buildXRDICO frm = MainForm(MakePictures());
             frm.dgvPictureList.Rows[1].Cells[1].Value = name;
